@@ -1,0 +1,43 @@
+namespace QuadeTec
+{
+    partial class TPTimers
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.White;
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(0, 0);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(187, 355);
+            this.panel1.TabIndex = 0;
+            // 
+            // TPTimers
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.panel1);
+            this.Name = "TPTimers";
+            this.Size = new System.Drawing.Size(187, 355);
+            this.Load += new System.EventHandler(this.TPTimers_Load);
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.Panel panel1;
+    }
+}
