@@ -15,7 +15,7 @@ using System.Media;
 using System.Windows;
 using System.Windows.Controls;
 
-using CommonData;
+using static QuadeTec.CommonData;
 using System.Windows.Input;
 
 namespace QuadeTec

@@ -15,7 +15,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using QuadeTec.User_controls;
 using System.Windows.Input;//コンボボックス対策
 
 

@@ -7,7 +7,7 @@
  * list to be set and uses GetDescendantByType and FocusHelper to reach and focus the next row's
  * box.
  */
-using CommonData;
+using static QuadeTec.CommonData;
 using System;
 using System.Text.RegularExpressions;
 using System.Threading;

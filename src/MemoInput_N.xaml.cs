@@ -15,8 +15,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Text.RegularExpressions;
 
-using CommonData;
-using Common;
+using static QuadeTec.CommonData;
+using static QuadeTec.Common;
 
 
 namespace QuadeTec

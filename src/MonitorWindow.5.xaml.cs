@@ -1,6 +1,4 @@
-using QuadeTec.Widget;
-using CommonData;
-using SerialCommunication;
+using static QuadeTec.CommonData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -22,9 +22,7 @@ using System.Windows.Forms;
 //
 using System.Runtime.Serialization.Formatters.Binary;
 
-using StopWatch_Namespace;
 
-using Controller_Common;
 
 using LANRIVAN.Windows.Controls;
 
@@ -38,7 +36,6 @@ namespace QuadeTec
 	{
 		private System.Threading.Thread Monitor_Send0MA_thr;
 
-		private BaseCommand command;
 
 		private bool _UnderV400;
 
@@ -49,7 +46,6 @@ namespace QuadeTec
 
 		Common.CounterClass TempCounter;
 
-		private static object lockTest = new object();
 
 		internal System.Windows.Forms.PictureBox Connect_PictureBox;
 		internal System.Windows.Controls.CheckBox Monitor_CheckBox;

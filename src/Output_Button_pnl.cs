@@ -1,4 +1,4 @@
-using CommonData;
+using static QuadeTec.CommonData;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
-using QuadeTec.ASM_Control;
-using QuadeTec.Common;
+using static QuadeTec.Common;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

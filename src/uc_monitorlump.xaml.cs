@@ -20,8 +20,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Threading;
 using System.Net.Sockets;
-using ConnectTypeNameSpace;
-using Router_Name;
 using System.Windows.Threading;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;

@@ -12,8 +12,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Net.Sockets;
-using ConnectTypeNameSpace;
-using Router_Name;
 using System.Windows.Threading;
 using System.Runtime.CompilerServices;
 
