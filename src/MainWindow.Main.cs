@@ -20,6 +20,14 @@ namespace QuadeTec
             Undo_Redo = 100;
             undo_redo_Data = new System.Collections.Generic.List<Undo_Redo_Data>();
             undo_Redo_Data_Check = new Undo_Redo_Data();
+
+            Init_View();
+            Open_Start_File();
+        }
+
+        private void MenuExit_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
         }
 
         /// <summary>
