@@ -648,7 +648,7 @@ namespace QuadeTec
             if (searchName.Contains("ID"))
             {
                 newcheckmutiItem = numberTake(searchName.Substring(searchName.IndexOf("ID"), 5));
-                replaceID_New = numberTake(replaceName.Substring(searchName.IndexOf("ID"), 5));
+                replaceID_New = replaceName.Contains("ID") ? numberTake(replaceName.Substring(replaceName.IndexOf("ID"), 5)) : "";
             }
 
             if (searchIsIN || searchIsOUT || searchIsFLAG)
@@ -1033,7 +1033,7 @@ namespace QuadeTec
                         replaceCommand_New = numberTake(replaceName);
                         for (int i = 0; i < Common.D_NEW_BIT_NUM; i++)
                         {
-                            newmultiselect4 = this.multiselectCheckFLAG(MainWindow.m_CommonData.selectData_G.NewBitObject[i][0], newmultiselect4, 1);
+                            newmultiselect4 = this.multiselectCheckGFLAG(MainWindow.m_CommonData.selectData_G.NewBitObject[i][0], newmultiselect4, 1);
                             if (newmultiselect4[int.Parse(replaceCommand_New) - 1])
                             {
                                 NewReplace_No_G.Add(i);
@@ -1217,7 +1217,7 @@ namespace QuadeTec
                             }
                             for (int i = 0; i < mutiItemNonMatching_No_RD.Count; i++)
                             {
-                                oldmultiselect = this.multiselectCheckIN(MainWindow.m_CommonData.selectData_N[Int32.Parse(replaceID_New) - 1].OldBitObject[mutiItemNonMatching_No_RD[i]], oldmultiselect, 2);
+                                oldmultiselect = this.multiselectCheckIN(MainWindow.m_CommonData.selectData_N[Int32.Parse(newcheckmutiItem) - 1].OldBitObject[mutiItemNonMatching_No_RD[i]], oldmultiselect, 2);
                                 if (!oldmultiselect[int.Parse(replaceCommand_Multi) - 1])
                                 {
                                     oldmultiselect[int.Parse(replaceCommand_Multi) - 1] = true;
@@ -2820,7 +2820,7 @@ namespace QuadeTec
             // 返り値
             CommonData.SignalItem outcome = signalItem;
             // ウィンドウを開く
-            SelItemWindow_GN frm_Sel_signal = new SelItemWindow_GN(new SelItem() { signalitem = signalItem, onoff = "00"});
+            SelItemWindow_G frm_Sel_signal = new SelItemWindow_G(new SelItem() { signalitem = signalItem, onoff = "00"});
             // リソース(Style、Color、グラフィック要素)
             frm_Sel_signal.Resources = FrmMain.Resources;
 
@@ -3164,7 +3164,7 @@ namespace QuadeTec
                     if (signalItem.strCommand == "00000")
                     {
                         string IDmatch = SelItemWindow_G.list_ID_Search(signalItem.strName_origin);
-                        if (ID + 1 != Convert.ToInt32(IDmatch.Replace("ID", "")))
+                        if (IDmatch.Contains("ID") && ID + 1 != Convert.ToInt32(IDmatch.Replace("ID", "")))
                         {
                             continue;
                         }
