@@ -2822,7 +2822,7 @@ namespace QuadeTec
             // ウィンドウを開く
             SelItemWindow_G frm_Sel_signal = new SelItemWindow_G(new SelItem() { signalitem = signalItem, onoff = "00"});
             // リソース(Style、Color、グラフィック要素)
-            frm_Sel_signal.Resources = FrmMain.Resources;
+            frm_Sel_signal.Resources.MergedDictionaries.Add(FrmMain.Resources);
 
             frm_Sel_signal.select_pnl.Children.Remove(frm_Sel_signal.onoff_pnl);
             frm_Sel_signal.select_pnl.Margin = new Thickness(0, 10, 0, 10);
