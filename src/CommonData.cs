@@ -112,8 +112,8 @@ namespace QuadeTec
 
         public CommonData()
         {
-            signalIN_G = New_Signals(Common.D_CalteVia_IN_NUM, "CalteVia_IN", "IN", i => (0xF0000 + i).ToString("X5"), i => "0000");
-            signalOUT_G = New_Signals(Common.D_CalteVia_OUT_NUM, "CalteVia_OUT", "OUT", i => (0xF0064 + i).ToString("X5"), i => "0000");
+            signalIN_G = New_Signals(Common.D_CalteVia_IN_NUM, "CalteVia_IN", "CalteVia_IN", i => (0xF0000 + i).ToString("X5"), i => "0000");
+            signalOUT_G = New_Signals(Common.D_CalteVia_OUT_NUM, "CalteVia_OUT", "CalteVia_OUT", i => (0xF0064 + i).ToString("X5"), i => "0000");
             signalGFLAG_G = New_Signals(Common.D_GFLG_NUM, "GFLAG", "GFLAG", i => (0xF3400 + i).ToString("X5"), i => (0x400 + i).ToString("X4"));
             signalTP_G = New_Signals(Common.D_TP_NUM, "TP_IN", "TP", i => (0xF2500 + i).ToString("X5"), i => "0000");
             signalEther_G = New_Signals(Common.D_ETHER_NUM, "Ether", "Ether", i => (0xF4600 + i).ToString("X5"), i => "0000");
