@@ -29,6 +29,7 @@ namespace QuadeTec
             Stopwatch sw = new Stopwatch();
             WindowPrg windowPrg = null;
             bool bRet = false;
+            bool bCancel = false;
             bool f1 = true;
             bool unv400 = false;
             
@@ -65,6 +66,7 @@ namespace QuadeTec
                     if (tmpf.Strat == false)
                     {
                         f1 = false;
+                        bCancel = true;
                     }
 
                 }));
@@ -479,7 +481,7 @@ namespace QuadeTec
                 if(Common._class.WinComu_cbox2_Check == true)
                 {
                     bool _360 = true;
-                    for (int i = 1; i < Common.D_N1_NUM; i++)
+                    for (int i = 0; i < Common.D_N1_NUM; i++)
                     {
                         if (m_CommonData.selectData_N[i].nCTVer != "" && m_CommonData.selectData_N[i].nCTVer.Contains("TB") == false)
                         {
@@ -526,7 +528,7 @@ namespace QuadeTec
                 {
                     if (Judge[1][num] == false)
                     {
-                        if (Common.simMenu.ConnectController[num].Pro > 0)
+                        if (Common.simMenu.ConnectController[num + 1].Pro > 0)
                         {
                             TrgNs.Add(num);
                         }
@@ -551,6 +553,7 @@ namespace QuadeTec
                         {
                             //キャンセルの場合には、書込み無しで、抜ける。
                             Exeflg = (bool)false;
+                            bCancel = true;
                         }
                     }));
                     if (Exeflg == (bool)false)
@@ -731,7 +734,10 @@ namespace QuadeTec
                         //書込み成功
                         if (f2 == true)
                         {
-                            m_CommonData.StatusBarMsg = this.FindResource("登録が完了しました").ToString() + "\r\n";
+                            Application.Current.Dispatcher.Invoke(new Action(() =>
+                            {
+                                m_CommonData.StatusBarMsg = this.FindResource("登録が完了しました").ToString() + "\r\n";
+                            }));
                         }
 
                         //DHCPが切り替わったら、ユーザーに知らせる処理を入れる
@@ -787,7 +793,7 @@ namespace QuadeTec
                     {
                         m_CommonData.StatusBarMsg = this.FindResource("登録が完了しました").ToString();
                     }
-                    else
+                    else if (bCancel == false)
                     {
                         m_CommonData.StatusBarMsg = this.FindResource("登録に失敗しました").ToString();
                     }
