@@ -8,6 +8,8 @@
 //   0RV+T        echo + version x100, 4 digits
 //   0RR          "0RR" + 17 x (RUN "0"/"1" + status X2): slot 0 master, slot 1+n ID n
 //   0WR+T+0/1    stop/RUN
+// the write commands MainWindow sends (0WD/0WM/0WH/0Wb master, 0Wd/0WU/0WH/0Wb+ID slave, 0WP+T parameters,
+// 0WEFF Ether settings, 0WN+T memos, 0WG end) are kept in Written, in order.
 // the monitor reads (0RF, 0Rl, 0Ri, 0Rz/0RZ, 0RC/K/J/Q, 0RE/o/p/q, 0RP) are laid out at each case below.
 using System;
 using System.Collections.Generic;
@@ -129,8 +131,9 @@ namespace QuadeTec
                 case "0RZ": // TP X32, Ether X2
                     Reply(cmd + new string('0', 34));
                     break;
-                case "0RP": // IP X8, subnet X8, port X4, address set "1"
-                    Reply(cmd + new string('0', 20) + "1");
+                case "0RP": // IP X8, subnet X8, port X4, address set "1": as last written by 0WEFF (IP, subnet, gateway X8, port X4 …)
+                    string ether = Written.FindLast(w => w.StartsWith("0WEFF", StringComparison.Ordinal));
+                    Reply(cmd + (ether == null ? new string('0', 20) : ether.Substring(5, 16) + ether.Substring(29, 4)) + "1");
                     break;
                 case "0RC":
                 case "0RK":
