@@ -49,13 +49,13 @@ namespace QuadeTec
             set { _OUTorFLG = value; }
         }
 
-        public Brushes BackgroundColor
+        public Brush BackgroundColor
         {
-            get { return (Brushes)GetValue(BackgroundColorProperty); }
+            get { return (Brush)GetValue(BackgroundColorProperty); }
             set { SetValue(BackgroundColorProperty, value); }
         }
         public static readonly DependencyProperty BackgroundColorProperty =
-            DependencyProperty.Register("BackgroundColor", typeof(Brushes), typeof(CCProgram_G));
+            DependencyProperty.Register("BackgroundColor", typeof(Brush), typeof(CCProgram_G));
 
         #endregion
 

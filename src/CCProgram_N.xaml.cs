@@ -11,6 +11,21 @@ using System.Collections.ObjectModel;
 namespace QuadeTec
 {
     /// <summary>
+    /// 動作条件の選択（Then_Situaition_ComboBox）
+    /// </summary>
+    public enum SignalRowAndAnd { MoveAnd = 2 }
+
+    /// <summary>
+    /// OFF条件のつなぎ（OFF_AndOr_Button）
+    /// </summary>
+    public enum SignalRowOr { Or = 0, And = 1 }
+
+    /// <summary>
+    /// 複数選択のタブ
+    /// </summary>
+    public enum TabMultiNum { TabIN = 0, TabOUT = 1, TabFLAG = 2 }
+
+    /// <summary>
     /// CCProgram_Nのロジック
     /// </summary>
     public class CCProgram_N : Control
@@ -60,7 +75,7 @@ namespace QuadeTec
         static CCProgram_N()
         {
             //継承の場合の書き方です
-            BackgroundColorProperty = DependencyProperty.Register("BackgroundColor", typeof(Brushes), typeof(CCProgram_N));
+            BackgroundColorProperty = DependencyProperty.Register("BackgroundColor", typeof(Brush), typeof(CCProgram_N));
             DefaultStyleKeyProperty.OverrideMetadata(
                 typeof(CCProgram_N),
                 new FrameworkPropertyMetadata(typeof(CCProgram_N)));
@@ -105,9 +120,9 @@ namespace QuadeTec
         /// <summary>
         /// bdr,cb,bdr_IF,time_buttonの背景色を指定
         /// </summary>
-        public Brushes BackgroundColor
+        public Brush BackgroundColor
         {
-            get { return (Brushes)GetValue(BackgroundColorProperty); }
+            get { return (Brush)GetValue(BackgroundColorProperty); }
             set { SetValue(BackgroundColorProperty, value); }
         }
 

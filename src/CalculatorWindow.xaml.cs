@@ -10,7 +10,16 @@ using System.ComponentModel;
 
 namespace QuadeTec
 {
-
+	/// <summary>
+	/// 電卓画面の値（Type: NumberType, Digit: 小数の桁数）
+	/// </summary>
+	public class ValueData_DirectOrHensu
+	{
+		public int Type { get; set; }
+		public int Id { get; set; }
+		public double Value { get; set; }
+		public int Digit { get; set; }
+	}
 
 	/// <summary>
 	/// CalculatorWindow.xaml の相互作用ロジック

@@ -676,7 +676,7 @@ namespace QuadeTec
             public int color1 { get { return _color1; } set { Set(ref _color1, value); } }
             private int _color4;
             public int color4 { get { return _color4; } set { Set(ref _color4, value); } }
-            public CCProgram_G frmProgramG { get; set; }
+            public MainWindow frmProgramG { get; set; }
         }
 
         public class MonitorPaletteData

@@ -2820,7 +2820,7 @@ namespace QuadeTec
             // 返り値
             CommonData.SignalItem outcome = signalItem;
             // ウィンドウを開く
-            SelItemWindow_GN frm_Sel_signal = new SelItemWindow_GN(new SelItem() { signalitem = signalItem, onoff = "00"});
+            SelItemWindow_G frm_Sel_signal = new SelItemWindow_G(new SelItem() { signalitem = signalItem, onoff = "00"});
             // リソース(Style、Color、グラフィック要素)
             frm_Sel_signal.Resources = FrmMain.Resources;
 

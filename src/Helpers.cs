@@ -13,6 +13,7 @@ namespace QuadeTec
         public CommonData.SignalItem signalitem { get; set; }
         public string onoff { get; set; }
         public int ID { get; set; }
+        public System.Windows.Visibility oldMulti_Visible { get; set; }
     }
 
     public static class CopyHelper

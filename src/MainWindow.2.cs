@@ -1185,6 +1185,7 @@ namespace QuadeTec
                             print.HorizontalAlignment = HorizontalAlignment.Stretch;
 
                             Parameta_N g4 = new Parameta_N();
+                            g4.Bind_This(iFl);
                             g4.Resources = this.Resources;
                             g4.Margin = new System.Windows.Thickness(fLMarginDou, fMarginDou, fRMarginDou, fBMarginDou);
                             print.Children.Add(g4);

@@ -45,6 +45,8 @@ namespace QuadeTec
 
             //表示内容
             this.DataContext = MainWindow.m_CommonData.selectData_G.newMultiData[num];
+            name_txt.Text = MainWindow.m_CommonData.signalNewMulti_G[num].strName;
+            gabage.signalitem = MainWindow.m_CommonData.signalNewMulti_G[num];
 
             //// リスト表示
             MainWindow.m_CommonData.viewItems_multi_lst_GFLAG_G.Clear();

@@ -25,6 +25,7 @@ namespace QuadeTec
 
         public void Bind_This(int id)
         {
+            ID = id;
             this.DataContext = MainWindow.m_CommonData.selectData_N[ID].ParameterObject;
         }
         string str = "";
@@ -119,7 +120,7 @@ namespace QuadeTec
                         }
 
                         double txt5_2;
-                        if (Ex_France.TryParseFloat(MainWindow.m_CommonData.selectData_G.ParameterObject.txtONOFFroop1_2.ToString(), out txt5_2))//テキストを小数に変換
+                        if (Ex_France.TryParseFloat(MainWindow.m_CommonData.selectData_N[ID].ParameterObject.txtONOFFroop1_2.ToString(), out txt5_2))//テキストを小数に変換
                         {
                             OFFCalc5 = txt5_2;
                         }

@@ -11,7 +11,7 @@ namespace QuadeTec
 	/// <summary>
 	/// SelItemWindow_GN.xaml の相互作用ロジック
 	/// </summary>
-	public partial class SelItemWindow_GN : Window
+	public partial class SelItemWindow_G : Window
 	{
 		//**** ウィンドウスタイル設定(アイコン表示を消す) ****
 		private const int GWL_STYLE = -16;
@@ -53,7 +53,7 @@ namespace QuadeTec
 		public static string[] switchStrings_N = new string[] { "-", "RUN", "INIT",  "IN",  "OUT",  "FLAG", "NEW_MULTI", "OLD_MULTI" };
 		public static string[] switchStrings_ID = new string[] { "ID.1", "ID.2", "ID.3", "ID.4", "ID.5", "ID.6", "ID.7", "ID.8" };
 
-		public SelItemWindow_GN(SelItem selitem)
+		public SelItemWindow_G(SelItem selitem)
 		{
 			InitializeComponent();
 

@@ -166,8 +166,8 @@ namespace QuadeTec
 			CommonData.CTreeViewDataClass m_Obj = (CommonData.CTreeViewDataClass)((Image)sender).DataContext;
 
 			MessageBoxEX.Message_class cls = new MessageBoxEX.Message_class();
-			cls.OKCancel_Type = MessageBoxEX.OKCancel_MESSAGE_TYPE.CANCEL_OK_TYPE;
-			cls.Err_Type = MessageBoxEX.ERR_MESSAGE_TYPE.DEFAULT_TYPE;
+			cls.OKCancel_Type = (int)MessageBoxEX.OKCancel_Type.OKCancel;
+			cls.Err_Type = (int)MessageBoxEX.Err_Type.Info;
 			cls.Message = this.FindResource("初期化しますか").ToString();
 			MessageBoxEX mb = new MessageBoxEX(cls);
 			mb.Resources = this.mainwindow.Resources;
