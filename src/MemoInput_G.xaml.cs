@@ -78,6 +78,7 @@ namespace QuadeTec
             switch (strName)
             {
                 case "CalteVia_IN":
+                    MainWindow.m_CommonData.signalIN_G[idx].Set_strMemo(text.Text);
                     MainWindow.m_CommonData.signalIN_G[idx].MemoNum = text.Text.Length;
                     break;
                 case "CalteVia_OUT":

@@ -11,7 +11,7 @@ namespace QuadeTec
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(Multi_Select_List), new FrameworkPropertyMetadata(typeof(Multi_Select_List)));
             ItemNoProperty =
-    DependencyProperty.Register("ItemNum", typeof(int), typeof(Pen));
+    DependencyProperty.Register("ItemNum", typeof(int), typeof(Multi_Select_List));
 
         }
 
