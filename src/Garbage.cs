@@ -875,7 +875,7 @@ namespace QuadeTec
                         }
                     }
 
-                    MainWindow.m_CommonData.cTreeViewDatas_G[0].Multi_tree_childoren[num].Err = 0;
+                    MainWindow.m_CommonData.cTreeViewDatas_G[1].Multi_tree_childoren[num].Err = 0;
 
                     break;
 

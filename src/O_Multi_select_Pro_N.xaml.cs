@@ -28,9 +28,9 @@ namespace QuadeTec
 
             this.DataContext = MainWindow.m_CommonData.selectData_N[_ID].oldMultiData[num];
 
-            MainWindow.m_CommonData.viewItems_multi_lst_IN_N.Clear();
-            MainWindow.m_CommonData.viewItems_multi_lst_OUT_N.Clear();
-            MainWindow.m_CommonData.viewItems_multi_lst_FLG_N.Clear();
+            MainWindow.m_CommonData.viewItems_multi_lst_IN_N[_ID].Clear();
+            MainWindow.m_CommonData.viewItems_multi_lst_OUT_N[_ID].Clear();
+            MainWindow.m_CommonData.viewItems_multi_lst_FLG_N[_ID].Clear();
             MainWindow.m_CommonData.viewItems_multi_selected_lst_N[_ID].Clear();
 
             for (int i = 0; i < Common.D_N1_IN_NUM; i++)
@@ -91,7 +91,7 @@ namespace QuadeTec
             if ((gView.Columns[0].ActualWidth == 0) && (gView.Columns[1].ActualWidth == 0))
                 return;
 
-            if ((scroll == true) || (MainWindow.m_CommonData.viewItems_multi_selected_lst_G.Count > 15))
+            if ((scroll == true) || (MainWindow.m_CommonData.viewItems_multi_selected_lst_N[_ID].Count > 15))
             {
                 if ((selected_lst.ActualWidth - gView.Columns[0].ActualWidth - 100) > 0)
                     gView.Columns[1].Width = selected_lst.ActualWidth - gView.Columns[0].ActualWidth - 27;
