@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+// 別版の名前空間の UC_MonitorLump はこの版の QuadeTec.UC_MonitorLump
+using TalvitecComponent = QuadeTec;
 
 
 namespace QuadeTec

@@ -136,19 +136,24 @@ namespace QuadeTec
 			header.Children.Add(connectHost);
 
 			Monitor_CheckBox = new System.Windows.Controls.CheckBox { Content = "Monitor", VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(4, 0, 4, 0) };
+			Monitor_CheckBox.Checked += Monitor_CheckBox_Checked;
+			Monitor_CheckBox.Unchecked += Monitor_CheckBox_Unchecked;
 			header.Children.Add(Monitor_CheckBox);
 
 			MonitorPalette_Show_btn = new MaterialDesignButton { Content = "Palette", Margin = new Thickness(4, 0, 4, 0) };
+			MonitorPalette_Show_btn.Click += MonitorPalette_Show_btn_Click;
 			header.Children.Add(MonitorPalette_Show_btn);
 
-			speed_lbl = new System.Windows.Controls.Label { VerticalAlignment = VerticalAlignment.Center };
+			speed_lbl = new System.Windows.Controls.Label { VerticalAlignment = VerticalAlignment.Center, ContentStringFormat = "{0} ms" };
+			speed_lbl.SetBinding(ContentProperty, new System.Windows.Data.Binding("Speed"));
 			header.Children.Add(speed_lbl);
 
 			Grid.SetRow(header, 0);
 			root.Children.Add(header);
 
-			// タブ
+			// タブ（0: CalteVia、1～8: ID1～ID8）
 			Tab_Monitor = new System.Windows.Controls.TabControl();
+			Tab_Monitor.SelectionChanged += Tab_Monitor_SelectionChanged;
 
 			// I/O モニタ
 			var ioStack = new StackPanel();
@@ -172,40 +177,49 @@ namespace QuadeTec
 				VerticalScrollBarVisibility = ScrollBarVisibility.Auto,
 				Content = ioStack
 			};
-			Tab_Monitor.Items.Add(new TabItem { Header = "I/O", Content = MonitorIO_ScrollViewer });
 
-			// デバッグ
-			var debugGrid = new System.Windows.Controls.Primitives.UniformGrid { Columns = 3 };
-			DebugListBox_CalteVia = CreateDebugList(debugGrid, "CalteVia");
-			DebugListBox_ID1 = CreateDebugList(debugGrid, "ID1");
-			DebugListBox_ID2 = CreateDebugList(debugGrid, "ID2");
-			DebugListBox_ID3 = CreateDebugList(debugGrid, "ID3");
-			DebugListBox_ID4 = CreateDebugList(debugGrid, "ID4");
-			DebugListBox_ID5 = CreateDebugList(debugGrid, "ID5");
-			DebugListBox_ID6 = CreateDebugList(debugGrid, "ID6");
-			DebugListBox_ID7 = CreateDebugList(debugGrid, "ID7");
-			DebugListBox_ID8 = CreateDebugList(debugGrid, "ID8");
-			Tab_Monitor.Items.Add(new TabItem { Header = "Debug", Content = debugGrid });
+			// デバッグ（コントローラごとのタブ）
+			DebugListBox_CalteVia = CreateDebugList(Tab_Monitor, "CalteVia", MonitorIO_ScrollViewer);
+			DebugListBox_ID1 = CreateDebugList(Tab_Monitor, "ID1", null);
+			DebugListBox_ID2 = CreateDebugList(Tab_Monitor, "ID2", null);
+			DebugListBox_ID3 = CreateDebugList(Tab_Monitor, "ID3", null);
+			DebugListBox_ID4 = CreateDebugList(Tab_Monitor, "ID4", null);
+			DebugListBox_ID5 = CreateDebugList(Tab_Monitor, "ID5", null);
+			DebugListBox_ID6 = CreateDebugList(Tab_Monitor, "ID6", null);
+			DebugListBox_ID7 = CreateDebugList(Tab_Monitor, "ID7", null);
+			DebugListBox_ID8 = CreateDebugList(Tab_Monitor, "ID8", null);
 
 			Grid.SetRow(Tab_Monitor, 1);
 			root.Children.Add(Tab_Monitor);
 
 			Content = root;
+
+			Closing += Window_Closing;
+			Closed += Window_Closed;
 		}
 
 		private static Expander CreateIOSection(string title, out StackPanel panel, out System.Windows.Controls.ListBox listBox)
 		{
 			listBox = new System.Windows.Controls.ListBox();
+			listBox.ItemsPanel = new ItemsPanelTemplate(new FrameworkElementFactory(typeof(WrapPanel)));
+			ScrollViewer.SetHorizontalScrollBarVisibility(listBox, ScrollBarVisibility.Disabled);
 			panel = new StackPanel();
 			panel.Children.Add(listBox);
 			return new Expander { Header = title, IsExpanded = true, Content = panel };
 		}
 
-		private static System.Windows.Controls.ListBox CreateDebugList(System.Windows.Controls.Primitives.UniformGrid owner, string title)
+		private static System.Windows.Controls.ListBox CreateDebugList(System.Windows.Controls.TabControl owner, string title, UIElement ioPanel)
 		{
 			var listBox = new System.Windows.Controls.ListBox();
-			var box = new System.Windows.Controls.GroupBox { Header = title, Margin = new Thickness(2), Content = listBox };
-			owner.Children.Add(box);
+			var dock = new DockPanel();
+			if (ioPanel != null)
+			{
+				ioPanel.SetValue(FrameworkElement.WidthProperty, 320.0);
+				DockPanel.SetDock(ioPanel, Dock.Left);
+				dock.Children.Add(ioPanel);
+			}
+			dock.Children.Add(listBox);
+			owner.Items.Add(new TabItem { Header = title, Content = dock });
 			return listBox;
 		}
 	}

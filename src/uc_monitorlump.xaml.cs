@@ -94,6 +94,19 @@ namespace QuadeTec
             Else
         }
 
+        /// <summary>
+        /// 番号ボタンの DataContext（信号番号）
+        /// </summary>
+        public class IO_Number_Vm
+        {
+            public string IO_Number { get; set; }
+
+            public IO_Number_Vm(string number)
+            {
+                IO_Number = number;
+            }
+        }
+
         private IO_Type _Type;
         private string _IO_ID;
         private string _IO_label;
