@@ -11,7 +11,7 @@ namespace QuadeTec
 {
     public partial class MonitorWindow : Window
     {
-        private Stack<ForceOutputData> forceOutputDatas_Temp = new Stack<ForceOutputData>();
+        private Queue<ForceOutputData> forceOutputDatas_Temp = new Queue<ForceOutputData>();
         WinUsbDevice myWinUsbDevice = Common.ctrlUsbDevice.myWinUsbDevice;
         QuadeTec.DeviceManagement myDeviceManagement = Common.ctrlUsbDevice.myDeviceManagement;
 
@@ -363,7 +363,7 @@ namespace QuadeTec
 
                         //■後
                         Debug_OffTime dof = new Debug_OffTime();
-                        dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + " " + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_3.strName_origin.Replace("TPTimer", "")))).ToString();
+                        dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + " " + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_3.strName_origin.Replace("TPTIMER", "")))).ToString();
                         dof.NowTime.DataContext = m_MonitorData_G.FLAGMonitorIO[i];
                         dof.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer1"));
 
@@ -464,7 +464,7 @@ namespace QuadeTec
 
                             //■後
                             Debug_OffTime dof = new Debug_OffTime();
-                            dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + " " + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_4.strName_origin.Replace("TPTimer", "")))).ToString();
+                            dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + " " + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_4.strName_origin.Replace("TPTIMER", "")))).ToString();
                             dof.NowTime.DataContext = m_MonitorData_G.FLAGMonitorIO[i];
                             dof.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer2"));
 
@@ -892,7 +892,7 @@ namespace QuadeTec
 
                         //■後
                         Debug_OffTime dof = new Debug_OffTime();
-                        dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_3.strName_origin.Replace("TPTimer", "")))).ToString();
+                        dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_3.strName_origin.Replace("TPTIMER", "")))).ToString();
                         dof.NowTime.DataContext = m_MonitorData_G.OUTMonitorIO[i];
                         dof.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer1"));
 
@@ -991,7 +991,7 @@ namespace QuadeTec
 
                             //■後
                             Debug_OffTime dof = new Debug_OffTime();
-                            dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_4.strName_origin.Replace("TPTimer", "")))).ToString();
+                            dof.SecElapsed.Content = (string)this.FindResource("TPタイマ").ToString() + (Convert.ToInt32((MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_4.strName_origin.Replace("TPTIMER", "")))).ToString();
                             dof.NowTime.DataContext = m_MonitorData_G.OUTMonitorIO[i];
                             dof.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer2"));
 

@@ -490,7 +490,7 @@ namespace QuadeTec
                                             #region ID情報の一括取得
                                             for (int i = 0; i <= Common.D_N1_NUM; i++)
                                             {
-                                                if (Common.simMenu.ConnectController[i].Pro != 1)
+                                                if (Common.simMenu.ConnectController[i].Pro > 0)
                                                 {
                                                     if (!UnderV400)
                                                     {
@@ -504,16 +504,12 @@ namespace QuadeTec
                                                             return;
                                                         }
                                                     }
-                                                    else
+                                                    else if (i > 0)
                                                     {
-                                                        bSend = GetMonitorInfo_N(i + 1);
+                                                        bSend = GetMonitorInfo_N((i + 1) / 2);
                                                         if (!bSend)
                                                         {
                                                             return;
-                                                        }
-                                                        if (i > 2)
-                                                        {
-                                                            break;
                                                         }
                                                     }
                                                 }
@@ -549,7 +545,7 @@ namespace QuadeTec
                                     int cnt = forceOutputDatas_Temp.Count;
                                     for (int i = 0; i < cnt; i++)
                                     {
-                                        forceOutputData = forceOutputDatas_Temp.Pop();
+                                        forceOutputData = forceOutputDatas_Temp.Dequeue();
 
                                         if (!Common.ctrlUsbDevice.Send_ForcedOutput(forceOutputData.IO_Type, forceOutputData.IO_Index,
                                              forceOutputData.OnOff, forceOutputData.ID, UnderV400))

@@ -116,7 +116,7 @@ namespace QuadeTec
                             break;
                         case "OLD_MULTI":
                             nnum = Convert.ToInt32(signalItem.strNo);
-                            if (strONOFF == "01" || strONOFF == "FF00")
+                            if (strONOFF == "1" || strONOFF == "FF00")
                             {
                                 _monitorIO = m_MonitorData_N[num].OldMultiMonitorIO_ON[nnum - 1];
                             }

@@ -245,7 +245,7 @@ namespace QuadeTec
             forceOutputData.IO_Index = index;
             forceOutputData.OnOff = monitorIO.ForcedOutput ? 1 : 0;
             forceOutputData.ID = ID;
-            forceOutputDatas_Temp.Push(forceOutputData);
+            forceOutputDatas_Temp.Enqueue(forceOutputData);
         }
     }
 }
