@@ -60,5 +60,11 @@ namespace QuadeTec
                 this.Hide();
             }
         }
+
+        // ブックマークの項目を次のパレットで表示できるよう外す
+        private void Window_Closed(object sender, System.EventArgs e)
+        {
+            BookMark_ListBox.ItemsSource = null;
+        }
     }
 }
