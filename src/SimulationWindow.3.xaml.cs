@@ -496,7 +496,7 @@ namespace QuadeTec
                                 break;
                            
                             case 4:   // 起動フラグで判定。
-                                if (ListRUN_INI_flag_N[PRG_ID[I_wk, 0]] != 0)
+                                if (ListRUN_INI_flag_N[(int)PRG_ID[I_wk, 0]] != 0)
                                 {
                                     Cond1_Satisfaction_flag = 1;
                                 }
@@ -561,7 +561,7 @@ namespace QuadeTec
                                 break;
                             
                             case 4:   // 起動フラグで判定。
-                                if (ListRUN_INI_flag_N[PRG_ID[I_wk, 0]] == 0)
+                                if (ListRUN_INI_flag_N[(int)PRG_ID[I_wk, 0]] == 0)
                                 {
                                     Cond1_Satisfaction_flag = 1;
                                 }
@@ -644,7 +644,7 @@ namespace QuadeTec
                                     break;
                                    
                                 case 4:   // 起動フラグで判定。
-                                    if (ListRUN_INI_flag_N[PRG_ID[I_wk, 1]] != 0)
+                                    if (ListRUN_INI_flag_N[(int)PRG_ID[I_wk, 1]] != 0)
                                     {
                                         Cond1_Satisfaction_flag = 1;
                                     }
@@ -727,7 +727,7 @@ namespace QuadeTec
                                     break;
 
                                 case 4:   // 起動フラグで判定。
-                                    if (ListRUN_INI_flag_N[PRG_ID[I_wk, 1]] == 0)
+                                    if (ListRUN_INI_flag_N[(int)PRG_ID[I_wk, 1]] == 0)
                                     {
                                         Cond1_Satisfaction_flag = 1;
                                     }
@@ -799,7 +799,7 @@ namespace QuadeTec
                                     break;
                                    
                                 case 4:   // 起動フラグで判定。
-                                    if (ListRUN_INI_flag_N[PRG_ID[I_wk, 1]] != 0)
+                                    if (ListRUN_INI_flag_N[(int)PRG_ID[I_wk, 1]] != 0)
                                     {
                                         Cond1_Satisfaction_flag = 1;
                                     }
@@ -861,7 +861,7 @@ namespace QuadeTec
                                     break;
                                    
                                 case 4:   // 起動フラグで判定。
-                                    if (ListRUN_INI_flag_N[PRG_ID[I_wk, 1]] == 0)
+                                    if (ListRUN_INI_flag_N[(int)PRG_ID[I_wk, 1]] == 0)
                                     {
                                         Cond1_Satisfaction_flag = 1;
                                     }
