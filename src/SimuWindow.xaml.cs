@@ -657,6 +657,7 @@ namespace QuadeTec
         /// </summary>
         private void Window_Closed(object sender, EventArgs e)
         {
+            bStart = false;
             if( m_Thread != null)
             {
                 m_Thread.Join(500);

@@ -9,7 +9,7 @@ namespace QuadeTec
     public partial class SimulationWindow : Window
     {
 
-        public SimOperation SimOperation { get; set; }
+        public SimOperation SimOperation { get { return _SimOperation; } set { _SimOperation = value; } }
 
         /// <summary>
         /// ウィンドウクローズ処理

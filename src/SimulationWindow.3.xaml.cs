@@ -204,17 +204,17 @@ namespace QuadeTec
                             break;
 
                         case 11:    //条件2-13 TP2待機中
-                            Cond2_Mask_wk = (long)OUT_table[PRG[I_wk, 3] - 1297];
+                            Cond2_Mask_wk = (long)OUT_table[PRG[I_wk, 3] - 1313];
                             Cond2_Method = (ulong)TP_IN2;
                             break;
 
                         case 12:    //条件2-14 TP3待機中
-                            Cond2_Mask_wk = (long)OUT_table[PRG[I_wk, 3] - 1313];
+                            Cond2_Mask_wk = (long)OUT_table[PRG[I_wk, 3] - 1345];
                             Cond2_Method = (ulong)TP_IN3;
                             break;
 
                         case 13:    //条件2-15 TP4待機中
-                            Cond2_Mask_wk = (long)OUT_table[PRG[I_wk, 3] - 1329];
+                            Cond2_Mask_wk = (long)OUT_table[PRG[I_wk, 3] - 1377];
                             Cond2_Method = (ulong)TP_IN4;
                             break;
 

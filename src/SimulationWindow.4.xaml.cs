@@ -2463,11 +2463,11 @@ namespace QuadeTec
                                         }
                                     }
 
-                                    // With 0xFF01 this test reads SET_CHECKBOX_OFF with the
+                                    // With 0xFF01 this test reads SET_CHECKBOX_OFF_N with the
                                     // all-bits rule.
                                     if (U_PRG[aaa, 11] == 0xFF01)
                                     {
-                                        if ((SET_CHECKBOX_OFF & (Int64)iPRG10) == (Int64)iPRG10)
+                                        if ((SET_CHECKBOX_OFF_N & (Int64)iPRG10) == (Int64)iPRG10)
                                         {
                                             U_Span1 = 1;
                                         }
@@ -2615,7 +2615,7 @@ namespace QuadeTec
                                 break;
 
                             // Checkbox selector 20 adds a reset on SET_CHECKBOX_ON_N (0xFF00) or
-                            // SET_CHECKBOX_OFF (0xFF01).
+                            // SET_CHECKBOX_OFF_N (0xFF01).
                             case 20:
                                 if (U_PRG[aaa, 11] == 0xFF00)
                                 {
@@ -2626,7 +2626,7 @@ namespace QuadeTec
                                 }
                                 if (U_PRG[aaa, 11] == 0xFF01)
                                 {
-                                    if ((SET_CHECKBOX_OFF & (Int64)iPRG10) == (Int64)iPRG10)
+                                    if ((SET_CHECKBOX_OFF_N & (Int64)iPRG10) == (Int64)iPRG10)
                                     {
                                         U_Span1 = 1;
                                     }
@@ -2782,7 +2782,7 @@ namespace QuadeTec
                                     break;
 
                                 // The checkbox tests match those of OR mode, reading
-                                // SET_CHECKBOX_ON_N or SET_CHECKBOX_OFF.
+                                // SET_CHECKBOX_ON_N or SET_CHECKBOX_OFF_N.
                                 case 20:
                                     if (U_PRG[aaa, 11] == 0xFF00)
                                     {
@@ -2793,7 +2793,7 @@ namespace QuadeTec
                                     }
                                     if (U_PRG[aaa, 11] == 0xFF01)
                                     {
-                                        if ((SET_CHECKBOX_OFF & (Int64)iPRG10) == (Int64)iPRG10)
+                                        if ((SET_CHECKBOX_OFF_N & (Int64)iPRG10) == (Int64)iPRG10)
                                         {
                                             U_Span1 = 1;
                                         }

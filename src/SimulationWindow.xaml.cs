@@ -806,7 +806,7 @@ namespace QuadeTec
                         ucOD.OFF1_Panel.Children.Clear();
                         Debug_OffTime dt = new Debug_OffTime();
                         // 2.2.0  対応 G-NEWシーケンスの完了したら表示するTPTimerの対応
-                        dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_3.strName_origin.Replace("TPTimer", "")).ToString();
+                        dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_3.strName_origin.ToUpper().Replace("TPTIMER", "")).ToString();
                         dt.NowTime.DataContext = m_SimulationData_G.FLAGSimulationIO[i];
                         dt.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer1"));
                         ucOD.OFF1_Panel_Time.Children.Add(dt);
@@ -907,7 +907,7 @@ namespace QuadeTec
                             ucOD.OFF2_Panel.Children.Clear();
                             Debug_OffTime dt = new Debug_OffTime();
                             // 2.2.0  対応 G-NEWシーケンスの完了したら表示するTPTimerの対応
-                            dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_4.strName_origin.Replace("TPTimer", "")).ToString();
+                            dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].signalitem_4.strName_origin.ToUpper().Replace("TPTIMER", "")).ToString();
                             dt.NowTime.DataContext = m_SimulationData_G.FLAGSimulationIO[i];
                             dt.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer2"));
                             ucOD.OFF2_Panel_Time.Children.Add(dt);
@@ -1426,7 +1426,7 @@ namespace QuadeTec
                         ucOD.OFF1_Type = UC_Debug.IO_Type.Else;
                         ucOD.OFF1_Panel.Children.Clear();
                         Debug_OffTime dt = new Debug_OffTime();
-                        dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_3.strName_origin.Replace("TPTimer", "")).ToString();
+                        dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_3.strName_origin.ToUpper().Replace("TPTIMER", "")).ToString();
                         dt.NowTime.DataContext = m_SimulationData_G.OUTSimulationIO[i];
                         dt.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer1"));
                         ucOD.OFF1_Panel_Time.Children.Add(dt);
@@ -1526,7 +1526,7 @@ namespace QuadeTec
                             ucOD.OFF2_Type = UC_Debug.IO_Type.Else;
                             ucOD.OFF2_Panel.Children.Clear();
                             Debug_OffTime dt = new Debug_OffTime();
-                            dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_4.strName_origin.Replace("TPTimer", "")).ToString();
+                            dt.SecElapsed.Content = FindResource("TPタイマ").ToString() + " " + Convert.ToInt32(MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].signalitem_4.strName_origin.ToUpper().Replace("TPTIMER", "")).ToString();
                             dt.NowTime.DataContext = m_SimulationData_G.OUTSimulationIO[i];
                             dt.NowTime.SetBinding(ContentProperty, new Binding("OFFTimer2"));
                             ucOD.OFF2_Panel_Time.Children.Add(dt);
@@ -1596,12 +1596,12 @@ namespace QuadeTec
             #region Nシーケンス１～８
 
 
-            Common.TC_Class[] tctemp = Enumerable.Repeat(new Common.TC_Class(), 1 + Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM).ToArray();
+            Common.TC_Class[] tctemp = Enumerable.Range(0, 1 + Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM).Select(x => new Common.TC_Class()).ToArray();
             Common.Counter_Timer_N1_V400.Add(tctemp);
 
             for (int i = 0; i < Common.D_N1_NUM; i++)
             {
-                Common.TC_Class[] tctemp2 = Enumerable.Repeat(new Common.TC_Class(), 1 + Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM).ToArray();
+                Common.TC_Class[] tctemp2 = Enumerable.Range(0, 1 + Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM).Select(x => new Common.TC_Class()).ToArray();
                 Common.Counter_Timer_N1_V400.Add(tctemp2);
 
                 // Nシーケンスが使用可能でない場合はタブを非表示にする
