@@ -546,11 +546,299 @@ namespace QuadeTec
         #endregion
 
         /// <summary>
-        /// データの取得
+        /// データの取得（SavePosData で書いたファイルを m_CommonData に読む）
         /// </summary>
         public void SaveDataGet()
         {
+            string[] lines = File.ReadAllText(FileName, Encoding.GetEncoding("UTF-16")).Split(new string[] { "\r\n" }, StringSplitOptions.None);
+            int pos = 0;
+            Func<string> next = () => lines[pos++];
+            Action<string> header = (string h) =>
+            {
+                if (next() != h)
+                {
+                    throw new FormatException(h + " (" + pos + ")");
+                }
+            };
+            CommonData data = MainWindow.m_CommonData;
 
+            // ver（書けたときだけある）
+            if (lines[pos] != Common.D_HEADER_INPUTBOX)
+            {
+                pos++;
+            }
+
+            // MIOプログラム
+            header(Common.D_HEADER_INPUTBOX);
+            header(Common.D_CalteVia_GFLG_PROGRAM);
+            ReadFileDataG(next, int.Parse(next()), data.selectData_G.SelectFlgObject);
+            header(Common.D_HEADER_INPUTBOX);
+            header(Common.D_CalteVia_IO_PROGRAM);
+            ReadFileDataG(next, int.Parse(next()), data.selectData_G.SelectMiOIOObject);
+
+            // N1プログラム（最初はダミー）
+            header(Common.D_HEADER_INPUTBOX);
+            header(Common.D_N1_PROGRAM);
+            int nCont = int.Parse(next());
+            for (int nDataIndex = 0; nDataIndex < nCont; nDataIndex++)
+            {
+                next();
+                int nCount = int.Parse(next());
+                for (int nIndex = 0; nIndex < nCount; nIndex++)
+                {
+                    string[] f = next().Split(',');
+                    if (nDataIndex == 0)
+                    {
+                        continue;
+                    }
+                    CommonData.SelectData_N selectData_N = data.selectData_N[nDataIndex - 1];
+                    if (nIndex < Common.D_N1_OUT_NUM)
+                    {
+                        SetFileDataN(f, selectData_N.SelectOutObject[nIndex], nDataIndex - 1);
+                    }
+                    else
+                    {
+                        SetFileDataN(f, selectData_N.SelectFlgObject[nIndex - Common.D_N1_OUT_NUM], nDataIndex - 1);
+                    }
+                }
+            }
+
+            // スタート信号プログラム
+            header(Common.D_HEADER_INPUTBOX);
+            header(Common.D_N1_START_PROGRAM);
+            nCont = int.Parse(next());
+            for (int nDataIndex = 0; nDataIndex < nCont; nDataIndex++)
+            {
+                string[] f = next().Split(',');
+                if (nDataIndex > 0)
+                {
+                    SetFileDataN(f, data.selectData_N[nDataIndex - 1].SelectStartObject, nDataIndex - 1);
+                }
+            }
+
+            // メモ
+            header(Common.D_HEADER_COMMENT);
+            data.selectData_G.MemoObject.TitleName = next();
+            header(Common.D_CalteVia_GFLG_COMMENT);
+            ReadMemo(next, data.signalGFLAG_G);
+            header(Common.D_CalteVia_IO_COMMENT);
+            ReadMemo(next, data.signalIN_G);
+            header(Common.D_CalteVia_IO_COMMENT);
+            ReadMemo(next, data.signalOUT_G);
+            header(Common.D_TP_COMMENT);
+            ReadMemo(next, data.signalTP_G);
+            header(Common.D_Ether_COMMENT);
+            ReadMemo(next, data.signalEther_G);
+            header(Common.D_CalteVia_GBIT_COMMENT);
+            ReadMemo(next, data.signalOldMulti_G);
+            header(Common.D_CalteVia_GBIT_COMMENT);
+            ReadMemo(next, data.signalNewMulti_G);
+            header(Common.D_N1_COMMENT);
+            nCont = int.Parse(next());
+            for (int nDataIndex = 0; nDataIndex < nCont; nDataIndex++)
+            {
+                next();
+                string slaveTitle = next();
+                string txtName = next();
+                bool dummy = nDataIndex == 0;
+                int n = dummy ? 0 : nDataIndex - 1;
+                if (!dummy)
+                {
+                    data.selectData_N[n].MemoObject.SlaveTitle = slaveTitle;
+                    data.selectData_N[n].ParameterObject.txtName = txtName;
+                }
+                header(Common.D_N1_INPUT_COMMENT);
+                ReadMemo(next, dummy ? null : data.signalIN_N[n]);
+                header(Common.D_N1_OUTPUT_COMMENT);
+                ReadMemo(next, dummy ? null : data.signalOUT_N[n]);
+                header(Common.D_N1_FLG_COMMENT);
+                ReadMemo(next, dummy ? null : data.signalFLAG_N[n]);
+                header(Common.D_N1_NBIT_COMMENT);
+                ReadMemo(next, dummy ? null : data.signalOldMulti_N[n]);
+                header(Common.D_N1_NEW_NBIT_COMMENT);
+                ReadMemo(next, dummy ? null : data.signalNewMulti_N[n]);
+            }
+
+            // セッティング情報
+            header(Common.D_HEADER_SETTING);
+            header(Common.D_CalteVia_SETTING);
+            next();
+            CommonData.ParameterData_G para = data.selectData_G.ParameterObject;
+            para.txtONOFFroop1_1 = next();
+            para.txtONOFFroop1_2 = next();
+            para.txtONOFFroop2_1 = next();
+            para.txtONOFFroop2_2 = next();
+            para.txtONOFFroop3_1 = next();
+            para.txtONOFFroop3_2 = next();
+            para.txtRunInitialTime = next();
+            string[] ip = next().Split(',');
+            para.txtMyIP1 = ip[0]; para.txtMyIP2 = ip[1]; para.txtMyIP3 = ip[2]; para.txtMyIP4 = ip[3];
+            ip = next().Split(',');
+            para.txtSubnet1 = ip[0]; para.txtSubnet2 = ip[1]; para.txtSubnet3 = ip[2]; para.txtSubnet4 = ip[3];
+            para.txtPortNo = next();
+            string send = next();
+            if (Common.simMenu.EnableControll.Count >= Common.D_CONT_NUM)
+            {
+                for (int iIndex = 1; iIndex < Common.D_CONT_NUM; iIndex++)
+                {
+                    Common.simMenu.EnableControll[iIndex].Pro = (Convert.ToInt32(send.Substring(iIndex / 4, 1), 16) >> (iIndex % 4)) & 1;
+                }
+                Common.simMenu.EnableControll[0].Pro = Convert.ToInt32(send.Substring(4, 1), 16);
+            }
+            para.dAlarmAble = int.Parse(next());
+            ip = next().Split(',');
+            para.txtDefaultGateway1 = ip[0]; para.txtDefaultGateway2 = ip[1]; para.txtDefaultGateway3 = ip[2]; para.txtDefaultGateway4 = ip[3];
+            para.IP_AutoManual = int.Parse(next());
+            para.TimeOutAutoManual = int.Parse(next());
+            int timeOut = int.Parse(next());
+            para.TimeOut_min = (timeOut / 60).ToString();
+            para.TimeOut_sec = (timeOut % 60).ToString();
+            para.txtName = next();
+
+            header(Common.D_CalteVia_BIT_SETTING);
+            ReadBitG(next, data.selectData_G.OldBitObject);
+            header(Common.D_CalteVia_NEW_BIT_SETTING);
+            ReadBitG(next, data.selectData_G.NewBitObject);
+            header(Common.D_CalteVia_NEW_BIT_ONOFF_SETTING);
+            ReadBitG(next, data.selectData_G.NewBitObject_ONOFF);
+
+            header(Common.D_N1_SETTING);
+            nCont = int.Parse(next());
+            for (int nDataIndex = 0; nDataIndex < nCont; nDataIndex++)
+            {
+                int nCount = int.Parse(next());
+                string[] v = new string[nCount];
+                for (int nIndex = 0; nIndex < nCount; nIndex++)
+                {
+                    v[nIndex] = next();
+                }
+                if (nDataIndex > 0)
+                {
+                    CommonData.ParameterData_N para_N = data.selectData_N[nDataIndex - 1].ParameterObject;
+                    para_N.txtHardTimerT1 = v[0];
+                    para_N.txtHardTimerT2 = v[1];
+                    para_N.txtONOFFroop1_1 = v[2];
+                    para_N.txtONOFFroop1_2 = v[3];
+                    para_N.txtONOFFroop2_1 = v[4];
+                    para_N.txtONOFFroop2_2 = v[5];
+                    para_N.txtONOFFroop3_1 = v[6];
+                    para_N.txtONOFFroop3_2 = v[7];
+                    para_N.txtRunInitialTime = v[8];
+                }
+            }
+
+            header(Common.D_N1_BIT_SETTING);
+            ReadBitN(next, data, 0);
+            header(Common.D_N1_NEW_BIT_SETTING);
+            ReadBitN(next, data, 1);
+            header(Common.D_N1_NEW_BIT_ONOFF_SETTING);
+            ReadBitN(next, data, 2);
+
+            header("End");
+
+            frmMain.Multi_CommandChange_Reverse();
+        }
+
+        private void ReadFileDataG(Func<string> next, int nCount, System.Collections.Generic.List<CommonData.SelectedData> list)
+        {
+            for (int nIndex = 0; nIndex < nCount; nIndex++)
+            {
+                string[] f = next().Split(',');
+                CommonData.SelectedData selectedData = new CommonData.SelectedData();
+                selectedData.strOutNo = f[0];
+                selectedData.strEnable = f[1];
+                selectedData.signalitem_1 = new CommonData.SignalItem { strCommand = f[2] };
+                selectedData.strCondition1_2 = f[3];
+                selectedData.strJoin = f[4];
+                selectedData.signalitem_2 = new CommonData.SignalItem { strCommand = f[5] };
+                selectedData.strCondition2_2 = f[6];
+                selectedData.strStatus = f[7];
+                selectedData.strWaitTime = f[8];
+                selectedData.signalitem_3 = new CommonData.SignalItem { strCommand = f[9] };
+                selectedData.strPeriod2 = f[10];
+                selectedData.strPerJoin = f[11];
+                selectedData.signalitem_4 = new CommonData.SignalItem { strCommand = f[12] };
+                selectedData.strPeriod4 = f[13];
+                frmMain.Disp_Program_Solo_G(list[nIndex], selectedData);
+            }
+        }
+
+        private void SetFileDataN(string[] f, CommonData.SelectedData_N target, int id)
+        {
+            CommonData.SelectedData_N selectedData = new CommonData.SelectedData_N();
+            selectedData.strOutNo = f[0];
+            selectedData.strEnable = f[1];
+            selectedData.signalitem_1 = new CommonData.SignalItem { strCommand_SiO = f[2] };
+            selectedData.strCondition1_2 = f[3];
+            selectedData.strJoin = f[4];
+            selectedData.signalitem_2 = new CommonData.SignalItem { strCommand_SiO = f[5] };
+            selectedData.strCondition2_2 = f[6];
+            selectedData.strStatus = f[7];
+            selectedData.strWaitTime = f[8];
+            selectedData.signalitem_3 = new CommonData.SignalItem { strCommand_SiO = f[9] };
+            selectedData.strPeriod2 = f[10];
+            selectedData.strPerJoin = f[11];
+            selectedData.signalitem_4 = new CommonData.SignalItem { strCommand_SiO = f[12] };
+            selectedData.strPeriod4 = f[13];
+            frmMain.Disp_Program_Solo_N(target, selectedData, id);
+        }
+
+        /// <summary>
+        /// 「番号,メモ,」の行を読む（signals が null ならダミー）
+        /// </summary>
+        private void ReadMemo(Func<string> next, CommonData.SignalItem[] signals)
+        {
+            int nCount = int.Parse(next());
+            for (int nIndex = 0; nIndex < nCount; nIndex++)
+            {
+                string line = next();
+                string memo = line.Substring(line.IndexOf(',') + 1);
+                memo = memo.Substring(0, memo.Length - 1);
+                if (signals != null)
+                {
+                    signals[nIndex].strMemo = memo;
+                }
+            }
+        }
+
+        private void ReadBitG(Func<string> next, System.Collections.Generic.List<System.Collections.Generic.List<string>> bits)
+        {
+            int nCount = int.Parse(next());
+            for (int nIndex = 0; nIndex < nCount; nIndex++)
+            {
+                int nSize = int.Parse(next());
+                for (int nIndex2 = 0; nIndex2 < nSize; nIndex2++)
+                {
+                    string value = next();
+                    // 保存時に足した初期値の分は読み捨てる
+                    if (nIndex2 < bits[nIndex].Count)
+                    {
+                        bits[nIndex][nIndex2] = value;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// ID の複数選択（kind 0: 旧, 1: 新, 2: 新のON/OFF；最初はダミー）
+        /// </summary>
+        private void ReadBitN(Func<string> next, CommonData data, int kind)
+        {
+            next();
+            for (int nDataIndex = 0; nDataIndex < Common.D_N1_NUM + 1; nDataIndex++)
+            {
+                int nCount = int.Parse(next());
+                for (int nIndex = 0; nIndex < nCount; nIndex++)
+                {
+                    string value = next();
+                    if (nDataIndex == 0)
+                    {
+                        continue;
+                    }
+                    CommonData.SelectData_N selectData_N = data.selectData_N[nDataIndex - 1];
+                    (kind == 0 ? selectData_N.OldBitObject : kind == 1 ? selectData_N.NewBitObject : selectData_N.NewBitObject_ONOFF)[nIndex] = value;
+                }
+            }
         }
     }
 }

@@ -1185,6 +1185,8 @@ namespace QuadeTec
                             print.HorizontalAlignment = HorizontalAlignment.Stretch;
 
                             Parameta_N g4 = new Parameta_N();
+                            g4.ID = iFl;
+                            g4.Bind_This(iFl);
                             g4.Resources = this.Resources;
                             g4.Margin = new System.Windows.Thickness(fLMarginDou, fMarginDou, fRMarginDou, fBMarginDou);
                             print.Children.Add(g4);
@@ -1358,7 +1360,7 @@ namespace QuadeTec
                                 }
                             }
 
-                            if (wpGFLAG.Children.Count > 0)
+                            if (wpGFLAG.Children.Count > 0 || wpIN.Children.Count > 0)
                             {
                                 spIN.Children.Add(wpGFLAG);
                                 spIN.Children.Add(wpIN);
@@ -1511,7 +1513,7 @@ namespace QuadeTec
                                 }
                             }
 
-                            if (wpGFLAG.Children.Count > 0)
+                            if (wpGFLAG.Children.Count > 0 || wpIN.Children.Count > 0)
                             {
                                 spIN.Children.Add(wpGFLAG);
                                 spIN.Children.Add(wpIN);

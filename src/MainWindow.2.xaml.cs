@@ -220,7 +220,7 @@ namespace QuadeTec
             // Per-unit memos for inputs, outputs and flags, stored by unit h and position i.
             for (int h = 0; h < Common.D_N1_NUM; h++)
             {
-                for (int i = 0; i < Common.D_N1_OUT_NUM; i++)
+                for (int i = 0; i < Common.D_N1_IN_NUM; i++)
                 {
                     undo_Redo_Data_Check.INmemo_SiOEdit(h, i, m_CommonData.signalIN_N[h][i].strMemo);
                 }
@@ -295,6 +295,8 @@ namespace QuadeTec
             // The MAC address is saved as six parts, in order 1 to 6.
             string[] MAC = { m_CommonData.selectData_G.ParameterObject.MACaddress1, m_CommonData.selectData_G.ParameterObject.MACaddress2, m_CommonData.selectData_G.ParameterObject.MACaddress3, m_CommonData.selectData_G.ParameterObject.MACaddress4, m_CommonData.selectData_G.ParameterObject.MACaddress5, m_CommonData.selectData_G.ParameterObject.MACaddress6 };
             undo_Redo_Data_Check.MACAdressEdit(MAC);
+
+            undo_Redo_Data_Check.FLAGAddEdit(m_CommonData.addFLAG);
 
 
             // Each expansion unit's timer, flash and initial-run settings are saved with the same
@@ -422,9 +424,9 @@ namespace QuadeTec
                 }
             }
 
-            // Multi-bit memos are checked here over D_BIT_NUM positions for both the new-bit and
-            // old-bit memo lists.
-            for (int i = 1; i <= Common.D_BIT_NUM; i++)
+            // Multi-bit memos are checked over the same positions the save wrote: D_NEW_BIT_NUM
+            // new-bit memos and D_BIT_NUM old-bit memos.
+            for (int i = 1; i <= Common.D_NEW_BIT_NUM; i++)
             {
                 if (undo_Redo_Data_Check.multiselectmemoGet(i - 1) != undo_redo_Data[Number].multiselectmemoGet(i - 1))
                 {
@@ -941,6 +943,7 @@ namespace QuadeTec
             m_BeforeData.signalitem_2 = SignalItem_Command_Change_G(data.signalitem_2.strCommand, false, "");
             m_BeforeData.strCondition2_2 = data.strCondition2_2;
             m_BeforeData.strStatus = data.strStatus;
+            m_BeforeData.strStatusCount = data.strStatusCount;
             m_BeforeData.strWaitTime = data.strWaitTime;
 
 
@@ -976,6 +979,7 @@ namespace QuadeTec
             m_BeforeData.signalitem_2 = SignalItem_Command_Change_N(data.signalitem_2.strCommand_SiO, Id);
             m_BeforeData.strCondition2_2 = data.strCondition2_2;
             m_BeforeData.strStatus = data.strStatus;
+            m_BeforeData.strStatusCount = data.strStatusCount;
             m_BeforeData.strWaitTime = data.strWaitTime;
 
 
