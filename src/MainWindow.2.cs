@@ -1359,7 +1359,7 @@ namespace QuadeTec
                                 }
                             }
 
-                            if (wpGFLAG.Children.Count > 0)
+                            if (wpGFLAG.Children.Count > 0 || wpIN.Children.Count > 0)
                             {
                                 spIN.Children.Add(wpGFLAG);
                                 spIN.Children.Add(wpIN);
@@ -1512,7 +1512,7 @@ namespace QuadeTec
                                 }
                             }
 
-                            if (wpGFLAG.Children.Count > 0)
+                            if (wpGFLAG.Children.Count > 0 || wpIN.Children.Count > 0)
                             {
                                 spIN.Children.Add(wpGFLAG);
                                 spIN.Children.Add(wpIN);
