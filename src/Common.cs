@@ -64,7 +64,7 @@ namespace QuadeTec
         public const int C_LENGTH_TWO = 2;
         public const int C_LENGTH_FOUR = 4;
         public const string C_QUOTATION_ZERO = "0";
-        public const bool D_VISIBLE_0 = true;
+        public const bool D_VISIBLE_0 = false;
 
         //　複数選択の初期値
         public static readonly string D_BIT_DEFAULT = new string('0', 73);

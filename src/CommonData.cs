@@ -170,8 +170,8 @@ namespace QuadeTec
                 var run = new ObservableCollection<SelItemListClass>
                 {
                     new SelItemListClass { signalitem = new SignalItem() },
-                    New_Special(id + " RUN", "SiO_" + id + "_RUN", (page + 0x301).ToString("X5"), "00CA"),
-                    New_Special(id + " INIT", "SiO_" + id + "_INIT", (page + 0x302).ToString("X5"), "00CB"),
+                    New_Special(id + " RUN", "SiO_" + id + "_RUN", (page + 0x301).ToString("X5"), "1001"),
+                    New_Special(id + " INIT", "SiO_" + id + "_INIT", (page + 0x302).ToString("X5"), "1002"),
                     New_Special(id + "_" + Text("ONの条件"), "SiO_" + id + "_ON_Condition", "00000", "00C9"),
                     New_Special(id + "_" + Text("時間"), "SiO_" + id + "_Time", "F1303", "00D3"),
                     New_Special(id + "_T1", "SiO_" + id + "_T1", "00000", "FE00"),

@@ -160,8 +160,8 @@ namespace QuadeTec
             if (code >= 8209 && code <= 8272) return 30;      // 新複数選択
             if (span && code == 0xC9) return 3;               // ONの条件
             if (span && code == 0xD3) return 4;               // 時間
-            if (!span && code == 0xCA) return 3;              // RUN
-            if (!span && code == 0xCB) return 4;              // INIT
+            if (!span && code == 0x1001) return 3;            // RUN
+            if (!span && code == 0x1002) return 4;            // INIT
             return 0;
         }
 
