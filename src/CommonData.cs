@@ -22,6 +22,14 @@ namespace QuadeTec
             field = value;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>
+        /// 変更を通知しない値も含めて、表示をすべて読み直させる
+        /// </summary>
+        public void Refresh()
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
+        }
     }
 
     /// <summary>
@@ -440,15 +448,15 @@ namespace QuadeTec
             private string _strStatus = "0001";
             public string strStatus { get { return _strStatus; } set { Set(ref _strStatus, value); } }
             private string _strStatusCount = "0000";
-            public string strStatusCount { get { return _strStatusCount; } set { Set(ref _strStatusCount, value); } }
+            public string strStatusCount { get { return _strStatusCount; } set { Set(ref _strStatusCount, value); int v; if (Hex(value, out v) && v >= 10) strStatusCount_Disp = (v - 10).ToString(); } }
             private string _strWaitTime = "0000";
-            public string strWaitTime { get { return _strWaitTime; } set { Set(ref _strWaitTime, value); } }
+            public string strWaitTime { get { return _strWaitTime; } set { Set(ref _strWaitTime, value); strWaitTime_Disp = Time_Disp(value, strWaitTime_Disp); } }
             private string _strPeriod2 = "FF01";
-            public string strPeriod2 { get { return _strPeriod2; } set { Set(ref _strPeriod2, value); } }
+            public string strPeriod2 { get { return _strPeriod2; } set { Set(ref _strPeriod2, value); strPeriodTime1_Disp = Time_Disp(value, strPeriodTime1_Disp); } }
             private string _strPerJoin = "0";
             public string strPerJoin { get { return _strPerJoin; } set { Set(ref _strPerJoin, value); } }
             private string _strPeriod4 = "0000";
-            public string strPeriod4 { get { return _strPeriod4; } set { Set(ref _strPeriod4, value); } }
+            public string strPeriod4 { get { return _strPeriod4; } set { Set(ref _strPeriod4, value); strPeriodTime2_Disp = Time_Disp(value, strPeriodTime2_Disp); } }
 
             public string strPeriodTime1 { get; set; } = "";
             public string strPeriodTime2 { get; set; } = "";
@@ -499,6 +507,18 @@ namespace QuadeTec
 
             public SelectedData()
             {
+            }
+
+            //　表示の値は保存の値（16進、時間は0.1秒単位、FE00以上は固定値・TPタイマ）に合わせる
+            private static bool Hex(string value, out int v)
+            {
+                return int.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out v);
+            }
+
+            private static string Time_Disp(string value, string disp)
+            {
+                int v;
+                return Hex(value, out v) && v < 0xFE00 ? (v / 10.0).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) : disp;
             }
 
             /// <summary>

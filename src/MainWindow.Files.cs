@@ -95,6 +95,7 @@ namespace QuadeTec
             try
             {
                 fileWrite.SaveDataGet();
+                m_CommonData.selectData_G.ParameterObject.Refresh();
                 Common.g_FileName = fileName;
             }
             catch (Exception ex)
@@ -372,6 +373,7 @@ namespace QuadeTec
                 para_N.txtRunInitialTime = data.INIT_SiOGet(i);
             }
             m_CommonData.addFLAG = data.FLAGAddGet();
+            para.Refresh();
         }
         #endregion
 
