@@ -194,6 +194,44 @@ namespace QuadeTec
                 viewItems_selitem_lst_O_MLT_N.Add(Sel_List(signalOldMulti_N[n]));
             }
 
+            //　行の出力・複数選択の信号
+            for (int i = 0; i < Common.D_GFLG_NUM; i++)
+            {
+                selectData_G.SelectFlgObject[i].signalitem_out = signalGFLAG_G[i];
+            }
+            for (int i = 0; i < Common.D_CalteVia_OUT_NUM; i++)
+            {
+                selectData_G.SelectMiOIOObject[i].signalitem_out = signalOUT_G[i];
+            }
+            for (int i = 0; i < Common.D_NEW_BIT_NUM; i++)
+            {
+                selectData_G.newMultiData[i].signalItem = signalNewMulti_G[i];
+            }
+            for (int i = 0; i < Common.D_BIT_NUM; i++)
+            {
+                selectData_G.oldMultiData[i].signalItem = signalOldMulti_G[i];
+            }
+            for (int n = 0; n < Common.D_N1_NUM; n++)
+            {
+                selectData_N[n].SelectStartObject.signalitem_out = viewItems_selitem_lst_RUN_SiO_N[n][1].signalitem;
+                for (int i = 0; i < Common.D_N1_OUT_NUM; i++)
+                {
+                    selectData_N[n].SelectOutObject[i].signalitem_out = signalOUT_N[n][i];
+                }
+                for (int i = 0; i < Common.D_N1_FLG_NUM; i++)
+                {
+                    selectData_N[n].SelectFlgObject[i].signalitem_out = signalFLAG_N[n][i];
+                }
+                for (int i = 0; i < Common.D_N1_NEW_BIT_NUM; i++)
+                {
+                    selectData_N[n].newMultiData[i].signalItem = signalNewMulti_N[n][i];
+                }
+                for (int i = 0; i < Common.D_N1_BIT_NUM; i++)
+                {
+                    selectData_N[n].oldMultiData[i].signalItem = signalOldMulti_N[n][i];
+                }
+            }
+
             //　ツリー
             cTreeViewDatas_G.Add(New_Tree(9000, 0, Text("新複数選択"), signalNewMulti_G));
             cTreeViewDatas_G.Add(New_Tree(9001, 1, Text("旧複数選択"), signalOldMulti_G));
