@@ -480,19 +480,19 @@ namespace QuadeTec
             private string _strCondition1_2 = "0";
             public string strCondition1_2 { get { return _strCondition1_2; } set { Set(ref _strCondition1_2, value); } }
             private string _strJoin = "0";
-            public string strJoin { get { return _strJoin; } set { Set(ref _strJoin, value); } }
+            public string strJoin { get { return _strJoin; } set { Set(ref _strJoin, value); int v; if (Hex(value, out v)) Set(ref _strJoin_Disp, v, nameof(strJoin_Disp)); } }
             private string _strCondition2_2 = "0";
             public string strCondition2_2 { get { return _strCondition2_2; } set { Set(ref _strCondition2_2, value); } }
             private string _strStatus = "0001";
-            public string strStatus { get { return _strStatus; } set { Set(ref _strStatus, value); } }
+            public string strStatus { get { return _strStatus; } set { int v; Hex(value, out v); if (v >= 10 && v < 0xFE00) strStatusCount_Disp = (v - 10).ToString(); Set(ref _Status_type, v == 1 ? 0 : v == 2 ? 1 : 2, nameof(Status_type)); Set(ref _strStatus, value); } }
             private string _strStatusCount = "0000";
             public string strStatusCount { get { return _strStatusCount; } set { Set(ref _strStatusCount, value); int v; if (Hex(value, out v) && v >= 10) strStatusCount_Disp = (v - 10).ToString(); } }
             private string _strWaitTime = "0000";
-            public string strWaitTime { get { return _strWaitTime; } set { Set(ref _strWaitTime, value); strWaitTime_Disp = Time_Disp(value, strWaitTime_Disp); } }
+            public string strWaitTime { get { return _strWaitTime; } set { strWaitTime_Disp = Time_Disp(value, strWaitTime_Disp); Set(ref _strWaitTime, value); } }
             private string _strPeriod2 = "FF01";
             public string strPeriod2 { get { return _strPeriod2; } set { Set(ref _strPeriod2, value); strPeriodTime1_Disp = Time_Disp(value, strPeriodTime1_Disp); } }
             private string _strPerJoin = "0";
-            public string strPerJoin { get { return _strPerJoin; } set { Set(ref _strPerJoin, value); } }
+            public string strPerJoin { get { return _strPerJoin; } set { Set(ref _strPerJoin, value); int v; if (Hex(value, out v)) Set(ref _strPerJoin_Disp, v, nameof(strPerJoin_Disp)); } }
             private string _strPeriod4 = "0000";
             public string strPeriod4 { get { return _strPeriod4; } set { Set(ref _strPeriod4, value); strPeriodTime2_Disp = Time_Disp(value, strPeriodTime2_Disp); } }
 
@@ -502,9 +502,9 @@ namespace QuadeTec
             private int _strOutNo_Disp;
             public int strOutNo_Disp { get { return _strOutNo_Disp; } set { Set(ref _strOutNo_Disp, value); } }
             private int _strJoin_Disp;
-            public int strJoin_Disp { get { return _strJoin_Disp; } set { Set(ref _strJoin_Disp, value); } }
+            public int strJoin_Disp { get { return _strJoin_Disp; } set { if (value >= 0) strJoin = value.ToString("X" + strJoin.Length); } }
             private int _strPerJoin_Disp;
-            public int strPerJoin_Disp { get { return _strPerJoin_Disp; } set { Set(ref _strPerJoin_Disp, value); } }
+            public int strPerJoin_Disp { get { return _strPerJoin_Disp; } set { if (value >= 0) strPerJoin = value.ToString("X" + strPerJoin.Length); } }
             private string _strStatusCount_Disp = "1";
             public string strStatusCount_Disp { get { return _strStatusCount_Disp; } set { Set(ref _strStatusCount_Disp, value); } }
             private string _strWaitTime_Disp = "0.0";
@@ -515,7 +515,7 @@ namespace QuadeTec
             public string strPeriodTime2_Disp { get { return _strPeriodTime2_Disp; } set { Set(ref _strPeriodTime2_Disp, value); } }
 
             private int _Status_type;
-            public int Status_type { get { return _Status_type; } set { Set(ref _Status_type, value); } }
+            public int Status_type { get { return _Status_type; } set { if (value >= 0 && value != _Status_type) strStatus = value == 0 ? "0001" : value == 1 ? "0002" : (Convert.ToInt32(strStatusCount_Disp) + 10).ToString("X4"); } }
             private int _HowOUT;
             public int HowOUT { get { return _HowOUT; } set { Set(ref _HowOUT, value); } }
             private int _ON1;

@@ -199,7 +199,7 @@ namespace QuadeTec
         /// </summary>
         public static void undo_redo_setting()
         {
-            if (m_CommonData == null || m_CommonData.main == null)
+            if (m_CommonData == null || m_CommonData.main == null || undo_redo_Restoring)
             {
                 return;
             }
@@ -263,9 +263,12 @@ namespace QuadeTec
         /// <summary>
         /// 履歴の写しを m_CommonData に戻す
         /// </summary>
+        private static bool undo_redo_Restoring;   // 戻している間（行のコンボが表示に合わせて動いても履歴を作らない）
+
         private static void undo_redo_Restore(Undo_Redo_Data data)
         {
             MainWindow main = m_CommonData.main;
+            undo_redo_Restoring = true;
 
             for (int i = 0; i < Common.D_GFLG_NUM; i++)
             {
@@ -374,6 +377,7 @@ namespace QuadeTec
             }
             m_CommonData.addFLAG = data.FLAGAddGet();
             para.Refresh();
+            undo_redo_Restoring = false;
         }
         #endregion
 
