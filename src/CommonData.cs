@@ -608,11 +608,14 @@ namespace QuadeTec
             public string MACaddress4 { get; set; } = "";
             public string MACaddress5 { get; set; } = "";
             public string MACaddress6 { get; set; } = "";
-            public int IP_AutoManual { get; set; } = 1;
-            public int TimeOutAutoManual { get; set; } = 1;
+            private int _IP_AutoManual = 1;
+            public int IP_AutoManual { get { return _IP_AutoManual; } set { Set(ref _IP_AutoManual, value); } }
+            private int _TimeOutAutoManual = 1;
+            public int TimeOutAutoManual { get { return _TimeOutAutoManual; } set { Set(ref _TimeOutAutoManual, value); } }
             public string TimeOut_min { get; set; } = "0";
             public string TimeOut_sec { get; set; } = "30";
-            public int dAlarmAble { get; set; }
+            private int _dAlarmAble;
+            public int dAlarmAble { get { return _dAlarmAble; } set { Set(ref _dAlarmAble, value); } }
         }
 
         [Serializable]
