@@ -3327,6 +3327,7 @@ namespace QuadeTec
                 for (int j = 0; j < viewItems.Count; j++)
                 {
                     int i = 0;
+                    if (viewItems[j].signalitem.strNo == "") continue;   // 運転準備（番号なし）
                     i = System.Convert.ToInt32(viewItems[j].signalitem.strNo) - 1;
                     switchStr = switchStrings.FirstOrDefault(s => signalItem.strName_origin.ToUpper().Contains(s));
                     switch (switchStr)

@@ -41,6 +41,7 @@ namespace QuadeTec
             undo_Redo_Data_Check = new Undo_Redo_Data();
 
             m_CommonData.selectData_G.MemoObject.TitleName = "";
+            foreach (CommonData.SignalItem tp in m_CommonData.signalTP_G) tp.strMemo = "";   // TPメモは履歴に無い
             for (int i = 0; i < Common.D_N1_NUM; i++)
             {
                 m_CommonData.selectData_N[i].MemoObject.SlaveTitle = "";

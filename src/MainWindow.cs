@@ -765,7 +765,7 @@ namespace QuadeTec
                     //比較用データ
                     Common.CompairDataAll.Clear();
 
-                    bRet = true;
+                    bRet = f1;
 
                 }
             }
