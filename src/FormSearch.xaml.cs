@@ -2295,7 +2295,7 @@ namespace QuadeTec
             }
             else if (mode == 2)
             {
-                for (int oldNum = 0; oldNum < 2; oldNum++)
+                for (int oldNum = 0; oldNum < 16; oldNum++)   // GFLAG 1～128（保存と同じ16バイト）
                 {
                     bitString = multiselect.Substring(0 + 1 + (oldNum * 2), 2);
                     //bitString変換処理
