@@ -2295,7 +2295,7 @@ namespace QuadeTec
             }
             else if (mode == 2)
             {
-                for (int oldNum = 0; oldNum < 2; oldNum++)
+                for (int oldNum = 0; oldNum < 16; oldNum++)   // GFLAG 1～128（保存と同じ16バイト）
                 {
                     bitString = multiselect.Substring(0 + 1 + (oldNum * 2), 2);
                     //bitString変換処理
@@ -3327,6 +3327,7 @@ namespace QuadeTec
                 for (int j = 0; j < viewItems.Count; j++)
                 {
                     int i = 0;
+                    if (viewItems[j].signalitem.strNo == "") continue;   // 運転準備（番号なし）
                     i = System.Convert.ToInt32(viewItems[j].signalitem.strNo) - 1;
                     switchStr = switchStrings.FirstOrDefault(s => signalItem.strName_origin.ToUpper().Contains(s));
                     switch (switchStr)
