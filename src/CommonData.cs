@@ -476,7 +476,7 @@ namespace QuadeTec
             private string _strOutNo = "";
             public string strOutNo { get { return _strOutNo; } set { Set(ref _strOutNo, value); } }
             private string _strEnable = "0";
-            public string strEnable { get { return _strEnable; } set { Set(ref _strEnable, value); } }
+            public string strEnable { get { return _strEnable; } set { Set(ref _strEnable, value); int v; if (Hex(value, out v)) { Set(ref _Output_Enable, v >= 10, "Output_Enable"); if (v >= 10) Set(ref _HowOUT, v - 10, "HowOUT"); } } }
             private string _strCondition1_2 = "0";
             public string strCondition1_2 { get { return _strCondition1_2; } set { Set(ref _strCondition1_2, value); } }
             private string _strJoin = "0";
@@ -517,7 +517,7 @@ namespace QuadeTec
             private int _Status_type;
             public int Status_type { get { return _Status_type; } set { if (value >= 0 && value != _Status_type) strStatus = value == 0 ? "0001" : value == 1 ? "0002" : (Convert.ToInt32(strStatusCount_Disp) + 10).ToString("X4"); } }
             private int _HowOUT;
-            public int HowOUT { get { return _HowOUT; } set { Set(ref _HowOUT, value); } }
+            public int HowOUT { get { return _HowOUT; } set { Set(ref _HowOUT, value); if (Output_Enable) Set(ref _strEnable, (10 + value).ToString("X1"), "strEnable"); } }
             private int _ON1;
             public int ON1 { get { return _ON1; } set { Set(ref _ON1, value); } }
             private int _ON2;
@@ -541,13 +541,14 @@ namespace QuadeTec
             private int _Out_ONOFF;
             public int Out_ONOFF { get { return _Out_ONOFF; } set { Set(ref _Out_ONOFF, value); } }
             private bool _Output_Enable;
-            public bool Output_Enable { get { return _Output_Enable; } set { Set(ref _Output_Enable, value); } }
+            public bool Output_Enable { get { return _Output_Enable; } set { Set(ref _Output_Enable, value); Set(ref _strEnable, value ? (10 + HowOUT).ToString("X1") : "0", "strEnable"); } }
 
             public SelectedData()
             {
             }
 
             //　表示の値は保存の値（16進、時間は0.1秒単位、FE00以上は固定値・TPタイマ）に合わせる
+            //　strEnable：0 無効、10＋HowOUT（出力パターン 0 ON, 1～3 ONOFF1～3）有効
             private static bool Hex(string value, out int v)
             {
                 return int.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out v);
