@@ -136,7 +136,7 @@ namespace QuadeTec
             }
             if (a >= 0x001 && a <= 0x010) return 1;       // ID n IN
             if (a >= 0x065 && a <= 0x074) return 2;       // ID n OUT
-            if (a >= 0x101 && a <= 0x130) return 8;       // ID n FLAG 1～48
+            if (a >= 0x101 && a <= 0x130) return span ? 6 : 8;  // ID n FLAG 1～48
             if (a >= 0x131 && a <= 0x170) return 31;
             if (a >= 0x171 && a <= 0x1B0) return 32;
             if (a >= 0x1B1 && a <= 0x1F0) return 33;
@@ -153,7 +153,7 @@ namespace QuadeTec
         {
             if (code >= 1 && code <= 16) return 1;            // IN
             if (code >= 101 && code <= 116) return 2;         // OUT
-            if (code >= 257 && code <= 304) return 8;         // FLAG 1～48
+            if (code >= 257 && code <= 304) return span ? 6 : 8;  // FLAG 1～48
             if (code >= 1025 && code <= 1088) return 9;       // GFLAG 1～64
             if (code >= 1089 && code <= 1152) return 49;      // GFLAG 65～128
             if (code >= 8193 && code <= 8208) return 20;      // 旧複数選択

@@ -46,15 +46,15 @@ namespace QuadeTec
                 /******************************EtherIO_Flag_Change**********************************/
 
                 /*******************************TP画面Bit変更***********************************/
-                long temp6 = 0;
+                long[] temp6 = new long[4];
                 for (int i = 0; i < Common.D_TP_NUM; i++)
                 {
                     if (m_SimulationData_G.TPSimulationIO[i].IO_State  )
                     {
-                        temp6 = temp6 + (long)Math.Pow(2, i);
+                        temp6[i / 32] = temp6[i / 32] + (long)Math.Pow(2, i % 32);
                     }
                 }
-                TP_IN1 = temp6;
+                TP_IN1 = temp6[0]; TP_IN2 = temp6[1]; TP_IN3 = temp6[2]; TP_IN4 = temp6[3];
 
                 double tmp = 0;
                 for (int i = 0; i < Common.D_TP_Counter_NUM; i++)
