@@ -118,7 +118,7 @@ namespace QuadeTec
         {
             int a = code & 0xFFF;
             if (code == 0) return 0;
-            if ((code >> 12) == 0xF)
+            if ((code >> 16) == 0xF)
             {
                 if (a == 0x301) return span ? 5 : 16;     // RUN
                 if (a == 0x300) return 17;                // INIT
