@@ -104,6 +104,11 @@ namespace QuadeTec
                             Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
                             Cond1_Method_N = (ulong)Global_Flag;
                             break;
+                        case 49:  // 共通接点（GFLAG65～128）
+                            Cond1_No_N = PRG_N[aaa, 0] - 1089;
+                            Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
+                            Cond1_Method_N = (ulong)Global_Flag2;
+                            break;
                         case 10:  // TP1.IN
                             Cond1_No_N = PRG_N[aaa, 0] - 1281;
                             Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
@@ -182,6 +187,11 @@ namespace QuadeTec
                             Cond2_No_N = PRG_N[aaa, 3] - 1025;
                             Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
                             Cond2_Method_N = (ulong)Global_Flag;
+                            break;
+                        case 49:  // 共通接点（GFLAG65～128）
+                            Cond2_No_N = PRG_N[aaa, 3] - 1089;
+                            Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
+                            Cond2_Method_N = (ulong)Global_Flag2;
                             break;
                         case 10:  // TP1.IN
                             Cond2_No_N = PRG_N[aaa, 3] - 1281;
@@ -262,6 +272,11 @@ namespace QuadeTec
                             Span1_Value_N = (long)OUT_table_N[Out_No_N];
                             Span1_Method_N = (ulong)Global_Flag;
                             break;
+                        case 49:  // 共通接点（GFLAG65～128）
+                            Out_No_N = PRG_N[aaa, 7] - 1089;
+                            Span1_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span1_Method_N = (ulong)Global_Flag2;
+                            break;
                         case 10:  // TP1.IN
                             Out_No_N = PRG_N[aaa, 7] - 1281;
                             Span1_Value_N = (long)OUT_table_N[Out_No_N];
@@ -341,6 +356,11 @@ namespace QuadeTec
                             Span2_Value_N = (long)OUT_table_N[Out_No_N];
                             Span2_Method = (ulong)Global_Flag;
                             break;
+                        case 49:  // 共通接点（GFLAG65～128）
+                            Out_No_N = PRG_N[aaa, 10] - 1089;
+                            Span2_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span2_Method = (ulong)Global_Flag2;
+                            break;
                         case 10:  // TP1.IN
                             Out_No_N = PRG_N[aaa, 10] - 1281;
                             Span2_Value_N = (long)OUT_table_N[Out_No_N];
@@ -412,6 +432,7 @@ namespace QuadeTec
                                 case 2:  // SET.OUT
                                 case 8:  // RELAY
                                 case 9:  // 共通接点
+                                case 49:  // 共通接点（GFLAG65～128）
                                 case 10:  // TP1.IN
                                 case 11:  // TP2.IN
                                 case 12:  // N1-1.IN
@@ -471,6 +492,7 @@ namespace QuadeTec
                                 case 2:  // SET.OUT
                                 case 8:  // RELAY
                                 case 9:  // 共通接点
+                                case 49:  // 共通接点（GFLAG65～128）
                                 case 10:  // TP1.IN
                                 case 11:  // TP2.IN
                                 case 12:  // N1-1.IN
@@ -539,6 +561,7 @@ namespace QuadeTec
                                             case 2:  // SET.OUT
                                             case 8:  // RELAY
                                             case 9:  // 共通接点
+                                            case 49:  // 共通接点（GFLAG65～128）
                                             case 10:  // TP1.IN
                                             case 11:  // TP2.IN
                                             case 12:  // N1-1.IN
@@ -621,6 +644,7 @@ namespace QuadeTec
                                             case 2:  // SET.OUT
                                             case 8:  // RELAY
                                             case 9:  // 共通接点
+                                            case 49:  // 共通接点（GFLAG65～128）
                                             case 10:  // TP1.IN
                                             case 11:  // TP2.IN
                                             case 12:  // N1-1.IN
@@ -710,6 +734,7 @@ namespace QuadeTec
                                         case 2:  // SET.OUT
                                         case 8:  // RELAY
                                         case 9:  // 共通接点
+                                        case 49:  // 共通接点（GFLAG65～128）
                                         case 10:  // TP1.IN
                                         case 11:  // TP2.IN
                                         case 12:  // N1-1.IN
@@ -768,6 +793,7 @@ namespace QuadeTec
                                         case 2:  // SET.OUT
                                         case 8:  // RELAY
                                         case 9:  // 共通接点
+                                        case 49:  // 共通接点（GFLAG65～128）
                                         case 10:  // TP1.IN
                                         case 11:  // TP2.IN
                                         case 12:  // N1-1.IN
@@ -831,6 +857,7 @@ namespace QuadeTec
                             case 2:  // SET.OUT
                             case 6:  // RELAY
                             case 9:  // 共通接点
+                            case 49:  // 共通接点（GFLAG65～128）
                             case 10:  // TP1.IN
                             case 11:  // TP2.IN
                             case 12:  // N1-1.IN
@@ -905,6 +932,7 @@ namespace QuadeTec
                                 case 2:  // SET.OUT
                                 case 6:  // RELAY
                                 case 9:  // 共通接点
+                                case 49:  // 共通接点（GFLAG65～128）
                                 case 10:  // TP1.IN
                                 case 11:  // TP2.IN
                                 case 12:  // N1-1.IN
@@ -1055,6 +1083,7 @@ namespace QuadeTec
                             case 2:  // SET.OUT
                             case 6:  // RELAY
                             case 9:  // 共通接点
+                            case 49:  // 共通接点（GFLAG65～128）
                             case 10:  // TP1.IN
                             case 11:  // TP2.IN
                             case 12:  // N1-1.IN
@@ -1143,6 +1172,7 @@ namespace QuadeTec
                                 case 2:  // SET.OUT
                                 case 6:  // RELAY
                                 case 9:  // 共通接点
+                                case 49:  // 共通接点（GFLAG65～128）
                                 case 10:  // TP1.IN
                                 case 11:  // TP2.IN
                                 case 12:  // N1-1.IN
