@@ -439,7 +439,7 @@ namespace QuadeTec
             }
         }
 
-        private static T[] New_Multi<T>(int count) where T : new()
+        internal static T[] New_Multi<T>(int count) where T : new()
         {
             T[] data = new T[count];
             for (int i = 0; i < count; i++)

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Windows;
 
 namespace QuadeTec
@@ -6,86 +5,71 @@ namespace QuadeTec
     /// <summary>
     /// モニタの信号１つ（ランプ・強制出力・タイマ・カウンタ）
     /// </summary>
-    public class MonitorIO : INotifyPropertyChanged
+    public class MonitorIO : NotifyBase
     {
         private bool _IO_State;
         public bool IO_State
         {
             get { return _IO_State; }
-            set { _IO_State = value; OnPropertyChanged("IO_State"); }
+            set { Set(ref _IO_State, value); }
         }
 
         private bool _ForcedOutput;
         public bool ForcedOutput
         {
             get { return _ForcedOutput; }
-            set { _ForcedOutput = value; OnPropertyChanged("ForcedOutput"); }
+            set { Set(ref _ForcedOutput, value); }
         }
 
         private Visibility _IO_Lump_Visibility = Visibility.Visible;
         public Visibility IO_Lump_Visibility
         {
             get { return _IO_Lump_Visibility; }
-            set { _IO_Lump_Visibility = value; OnPropertyChanged("IO_Lump_Visibility"); }
+            set { Set(ref _IO_Lump_Visibility, value); }
         }
 
         private Visibility _ForcedOutput_Visibility = Visibility.Collapsed;
         public Visibility ForcedOutput_Visibility
         {
             get { return _ForcedOutput_Visibility; }
-            set { _ForcedOutput_Visibility = value; OnPropertyChanged("ForcedOutput_Visibility"); }
+            set { Set(ref _ForcedOutput_Visibility, value); }
         }
 
         private double _ONTimer;
         public double ONTimer
         {
             get { return _ONTimer; }
-            set { _ONTimer = value; OnPropertyChanged("ONTimer"); }
+            set { Set(ref _ONTimer, value); }
         }
 
         private double _OFFTimer1;
         public double OFFTimer1
         {
             get { return _OFFTimer1; }
-            set { _OFFTimer1 = value; OnPropertyChanged("OFFTimer1"); }
+            set { Set(ref _OFFTimer1, value); }
         }
 
         private double _OFFTimer2;
         public double OFFTimer2
         {
             get { return _OFFTimer2; }
-            set { _OFFTimer2 = value; OnPropertyChanged("OFFTimer2"); }
+            set { Set(ref _OFFTimer2, value); }
         }
 
         private int _Count;
         public int Count
         {
             get { return _Count; }
-            set { _Count = value; OnPropertyChanged("Count"); }
+            set { Set(ref _Count, value); }
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-        void OnPropertyChanged(string name)
-        {
-            if (this.PropertyChanged != null)
-                this.PropertyChanged(this, new PropertyChangedEventArgs(name));
-        }
 
-        public static MonitorIO[] New_Array(int num)
-        {
-            MonitorIO[] io = new MonitorIO[num];
-            for (int i = 0; i < num; i++)
-            {
-                io[i] = new MonitorIO();
-            }
-            return io;
-        }
     }
 
     /// <summary>
     /// CalteVia（マスタ）のモニタデータ
     /// </summary>
-    public class MonitorData_G : INotifyPropertyChanged
+    public class MonitorData_G : NotifyBase
     {
         public MonitorIO RUNMonitorIO = new MonitorIO();
         public MonitorIO INITMonitorIO = new MonitorIO();
@@ -96,24 +80,18 @@ namespace QuadeTec
         public string Alarm_Text
         {
             get { return _Alarm_Text; }
-            set { _Alarm_Text = value; OnPropertyChanged("Alarm_Text"); }
+            set { Set(ref _Alarm_Text, value); }
         }
 
-        public MonitorIO[] INMonitorIO = MonitorIO.New_Array(Common.D_CalteVia_IN_NUM);
-        public MonitorIO[] OUTMonitorIO = MonitorIO.New_Array(Common.D_CalteVia_OUT_NUM);
-        public MonitorIO[] FLAGMonitorIO = MonitorIO.New_Array(Common.D_GFLG_NUM);
-        public MonitorIO[] OldMultiMonitorIO_ON = MonitorIO.New_Array(Common.D_BIT_NUM);
-        public MonitorIO[] OldMultiMonitorIO_OFF = MonitorIO.New_Array(Common.D_BIT_NUM);
-        public MonitorIO[] NewMultiMonitorIO = MonitorIO.New_Array(Common.D_NEW_BIT_NUM);
-        public MonitorIO[] EtherMonitorIO = MonitorIO.New_Array(Common.D_ETHER_NUM);
-        public MonitorIO[] TPMonitorIO = MonitorIO.New_Array(Common.D_TP_NUM);
+        public MonitorIO[] INMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_CalteVia_IN_NUM);
+        public MonitorIO[] OUTMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_CalteVia_OUT_NUM);
+        public MonitorIO[] FLAGMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_GFLG_NUM);
+        public MonitorIO[] OldMultiMonitorIO_ON = CommonData.New_Multi<MonitorIO>(Common.D_BIT_NUM);
+        public MonitorIO[] OldMultiMonitorIO_OFF = CommonData.New_Multi<MonitorIO>(Common.D_BIT_NUM);
+        public MonitorIO[] NewMultiMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_NEW_BIT_NUM);
+        public MonitorIO[] EtherMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_ETHER_NUM);
+        public MonitorIO[] TPMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_TP_NUM);
 
-        public event PropertyChangedEventHandler PropertyChanged;
-        void OnPropertyChanged(string name)
-        {
-            if (this.PropertyChanged != null)
-                this.PropertyChanged(this, new PropertyChangedEventArgs(name));
-        }
     }
 
     /// <summary>
@@ -124,12 +102,12 @@ namespace QuadeTec
         public MonitorIO RUNMonitorIO = new MonitorIO();
         public MonitorIO INITMonitorIO = new MonitorIO();
         public MonitorIO UntenMonitorIO = new MonitorIO();
-        public MonitorIO[] INMonitorIO = MonitorIO.New_Array(Common.D_N1_IN_NUM);
-        public MonitorIO[] OUTMonitorIO = MonitorIO.New_Array(Common.D_N1_OUT_NUM);
-        public MonitorIO[] FLAGMonitorIO = MonitorIO.New_Array(Common.D_N1_FLG_NUM);
-        public MonitorIO[] OldMultiMonitorIO_ON = MonitorIO.New_Array(Common.D_N1_BIT_NUM);
-        public MonitorIO[] OldMultiMonitorIO_OFF = MonitorIO.New_Array(Common.D_N1_BIT_NUM);
-        public MonitorIO[] NewMultiMonitorIO = MonitorIO.New_Array(Common.D_N1_NEW_BIT_NUM);
+        public MonitorIO[] INMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_N1_IN_NUM);
+        public MonitorIO[] OUTMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_N1_OUT_NUM);
+        public MonitorIO[] FLAGMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_N1_FLG_NUM);
+        public MonitorIO[] OldMultiMonitorIO_ON = CommonData.New_Multi<MonitorIO>(Common.D_N1_BIT_NUM);
+        public MonitorIO[] OldMultiMonitorIO_OFF = CommonData.New_Multi<MonitorIO>(Common.D_N1_BIT_NUM);
+        public MonitorIO[] NewMultiMonitorIO = CommonData.New_Multi<MonitorIO>(Common.D_N1_NEW_BIT_NUM);
     }
 
     /// <summary>
