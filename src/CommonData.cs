@@ -484,7 +484,7 @@ namespace QuadeTec
             private string _strCondition2_2 = "0";
             public string strCondition2_2 { get { return _strCondition2_2; } set { Set(ref _strCondition2_2, value); } }
             private string _strStatus = "0001";
-            public string strStatus { get { return _strStatus; } set { int v; Hex(value, out v); if (v >= 10 && v < 0xFE00) strStatusCount_Disp = (v - 10).ToString(); Set(ref _Status_type, v == 1 ? 0 : v == 2 ? 1 : 2, nameof(Status_type)); Set(ref _strStatus, value); } }
+            public string strStatus { get { return _strStatus; } set { int v; Hex(value, out v); if (v >= 10 && v < 0xFE00) strStatusCount = value; Set(ref _Status_type, v == 1 ? 0 : v == 2 ? 1 : 2, nameof(Status_type)); Set(ref _strStatus, value); } }
             private string _strStatusCount = "0000";
             public string strStatusCount { get { return _strStatusCount; } set { Set(ref _strStatusCount, value); int v; if (Hex(value, out v) && v >= 10) strStatusCount_Disp = (v - 10).ToString(); } }
             private string _strWaitTime = "0000";

@@ -753,8 +753,6 @@ namespace QuadeTec
                 selectedData.signalitem_2 = new CommonData.SignalItem { strCommand = f[5] };
                 selectedData.strCondition2_2 = f[6];
                 selectedData.strStatus = f[7];
-                // カウント（000A～FDFF）は表示のカウントにも戻す
-                if (string.CompareOrdinal(f[7], "000A") >= 0 && string.CompareOrdinal(f[7], "FE00") < 0) selectedData.strStatusCount = f[7];
                 selectedData.strWaitTime = f[8];
                 selectedData.signalitem_3 = new CommonData.SignalItem { strCommand = f[9] };
                 selectedData.strPeriod2 = f[10];
@@ -776,7 +774,6 @@ namespace QuadeTec
             selectedData.signalitem_2 = new CommonData.SignalItem { strCommand_SiO = f[5] };
             selectedData.strCondition2_2 = f[6];
             selectedData.strStatus = f[7];
-            if (string.CompareOrdinal(f[7], "000A") >= 0 && string.CompareOrdinal(f[7], "FE00") < 0) selectedData.strStatusCount = f[7];
             selectedData.strWaitTime = f[8];
             selectedData.signalitem_3 = new CommonData.SignalItem { strCommand_SiO = f[9] };
             selectedData.strPeriod2 = f[10];
