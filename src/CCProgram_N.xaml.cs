@@ -11,25 +11,25 @@ using System.Collections.ObjectModel;
 namespace QuadeTec
 {
     /// <summary>
-    /// 動作条件の選択（Then_Situaition_ComboBox）
-    /// </summary>
-    public enum SignalRowAndAnd { MoveAnd = 2 }
-
-    /// <summary>
-    /// OFF条件のつなぎ（OFF_AndOr_Button）
-    /// </summary>
-    public enum SignalRowOr { Or = 0, And = 1 }
-
-    /// <summary>
-    /// 複数選択のタブ
-    /// </summary>
-    public enum TabMultiNum { TabIN = 0, TabOUT = 1, TabFLAG = 2 }
-
-    /// <summary>
     /// CCProgram_Nのロジック
     /// </summary>
     public class CCProgram_N : Control
     {
+        /// <summary>
+        /// 動作条件の選択（Then_Situaition_ComboBox）
+        /// </summary>
+        public enum SignalRowAndAnd { MoveAnd = 2 }
+
+        /// <summary>
+        /// OFF条件のつなぎ（OFF_AndOr_Button）
+        /// </summary>
+        public enum SignalRowOr { Or = 0, And = 1 }
+
+        /// <summary>
+        /// 複数選択のタブ
+        /// </summary>
+        public enum TabMultiNum { TabIN = 0, TabOUT = 1, TabFLAG = 2 }
+
         /// <summary>
         /// MainWindowのポインタ
         /// </summary>

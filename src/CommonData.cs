@@ -359,9 +359,9 @@ namespace QuadeTec
             public ParameterData_G ParameterObject { get; set; } = new ParameterData_G();
             public MemoData MemoObject { get; set; } = new MemoData();
             public int nCTVer_Num { get; set; }
-            public List<List<string>> OldBitObject { get; set; } = New_Bits(Common.D_BIT_NUM, Common.D_BIT_DEFAULT);
-            public List<List<string>> NewBitObject { get; set; } = New_Bits(Common.D_NEW_BIT_NUM, Common.D_BIT_DEFAULT);
-            public List<List<string>> NewBitObject_ONOFF { get; set; } = New_Bits(Common.D_NEW_BIT_NUM, new string('0', 72));
+            public List<List<string>> OldBitObject { get; set; } = New_Bits(Common.D_BIT_NUM, () => New_Bits(Common.D_CONT_NUM, () => Common.D_BIT_DEFAULT));
+            public List<List<string>> NewBitObject { get; set; } = New_Bits(Common.D_NEW_BIT_NUM, () => New_Bits(Common.D_CONT_NUM, () => Common.D_BIT_DEFAULT));
+            public List<List<string>> NewBitObject_ONOFF { get; set; } = New_Bits(Common.D_NEW_BIT_NUM, () => New_Bits(Common.D_CONT_NUM, () => new string('0', 72)));
             public MultiData_G[] oldMultiData { get; set; } = New_Multi<MultiData_G>(Common.D_BIT_NUM);
             public MultiData_G[] newMultiData { get; set; } = New_Multi<MultiData_G>(Common.D_NEW_BIT_NUM);
 
@@ -375,20 +375,6 @@ namespace QuadeTec
                 {
                     SelectMiOIOObject.Add(new SelectedData(1, (i + 1 + Common.D_GFLG_NUM).ToString("X2")));
                 }
-            }
-
-            private static List<List<string>> New_Bits(int count, string bits)
-            {
-                var list = new List<List<string>>();
-                for (int i = 0; i < count; i++)
-                {
-                    list.Add(new List<string>());
-                    for (int j = 0; j < Common.D_CONT_NUM; j++)
-                    {
-                        list[i].Add(bits);
-                    }
-                }
-                return list;
             }
         }
 
@@ -405,9 +391,9 @@ namespace QuadeTec
             public MemoData MemoObject { get; set; } = new MemoData();
             public string nCTVer { get; set; } = "";
             public int nCTVer_Num { get; set; }
-            public List<string> OldBitObject { get; set; } = New_Bits(Common.D_N1_BIT_NUM, Common.D_N1_BIT_DEFAULT);
-            public List<string> NewBitObject { get; set; } = New_Bits(Common.D_N1_NEW_BIT_NUM, Common.D_N1_BIT_DEFAULT);
-            public List<string> NewBitObject_ONOFF { get; set; } = New_Bits(Common.D_N1_NEW_BIT_NUM, new string('0', 72));
+            public List<string> OldBitObject { get; set; } = New_Bits(Common.D_N1_BIT_NUM, () => Common.D_N1_BIT_DEFAULT);
+            public List<string> NewBitObject { get; set; } = New_Bits(Common.D_N1_NEW_BIT_NUM, () => Common.D_N1_BIT_DEFAULT);
+            public List<string> NewBitObject_ONOFF { get; set; } = New_Bits(Common.D_N1_NEW_BIT_NUM, () => new string('0', 72));
             public MultiData_N[] oldMultiData { get; set; } = New_Multi<MultiData_N>(Common.D_N1_BIT_NUM);
             public MultiData_N[] newMultiData { get; set; } = New_Multi<MultiData_N>(Common.D_N1_NEW_BIT_NUM);
 
@@ -427,16 +413,16 @@ namespace QuadeTec
                     SelectFlgObject.Add(new SelectedData_N(id, (i + 1 + Common.D_N1_OUT_NUM).ToString("X3")));
                 }
             }
+        }
 
-            private static List<string> New_Bits(int count, string bits)
+        internal static List<T> New_Bits<T>(int count, Func<T> bits)
+        {
+            var list = new List<T>();
+            for (int i = 0; i < count; i++)
             {
-                var list = new List<string>();
-                for (int i = 0; i < count; i++)
-                {
-                    list.Add(bits);
-                }
-                return list;
+                list.Add(bits());
             }
+            return list;
         }
 
         internal static T[] New_Multi<T>(int count) where T : new()

@@ -19,17 +19,10 @@ namespace QuadeTec
     }
 
     /// <summary>
-    /// UC_Debug の待機時間の行：「後に」（NowTime = ONタイマの現在値、SecLater = 設定時間）
+    /// UC_Debug の待機時間の行：「後に」（Debug_Then と同じ行）
     /// </summary>
-    public class Debug_Timer : UserControl
+    public class Debug_Timer : Debug_Then
     {
-        internal Label NowTime = new Label();
-        internal Label SecLater = new Label();
-
-        public Debug_Timer()
-        {
-            Content = Debug_Row.Panel(NowTime, "ONTimer", "/", SecLater);
-        }
     }
 
     /// <summary>

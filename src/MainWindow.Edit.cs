@@ -39,18 +39,18 @@ namespace QuadeTec
             program_G.Children.Add(GFLG_ListBox);
 
             TabControl memo_G = new TabControl();
-            memo_G.Items.Add(Tab("IN", Section(3, Memo_List_G(m_CommonData.signalIN_G, Common.Signal_Type_G.In))));
-            memo_G.Items.Add(Tab("OUT", Section(4, Memo_List_G(m_CommonData.signalOUT_G, Common.Signal_Type_G.Out))));
-            memo_G.Items.Add(Tab("GFLAG", Section(2, Memo_List_G(m_CommonData.signalGFLAG_G, Common.Signal_Type_G.Gflag))));
-            memo_G.Items.Add(Tab("TP", Section(6, Memo_List_G(m_CommonData.signalTP_G, Common.Signal_Type_G.Tp))));
-            memo_G.Items.Add(Tab("Ether", Section(5, Memo_List_G(m_CommonData.signalEther_G, Common.Signal_Type_G.Ether))));
-            memo_G.Items.Add(Tab("New_Multi", Section(7, Memo_List_G(m_CommonData.signalNewMulti_G, Common.Signal_Type_G.NewMulti))));
-            memo_G.Items.Add(Tab("Old_Multi", Section(8, Memo_List_G(m_CommonData.signalOldMulti_G, Common.Signal_Type_G.OldMulti))));
+            memo_G.Items.Add(Tab("IN", Section(Memo_List_G(m_CommonData.signalIN_G, Common.Signal_Type_G.In), 3)));
+            memo_G.Items.Add(Tab("OUT", Section(Memo_List_G(m_CommonData.signalOUT_G, Common.Signal_Type_G.Out), 4)));
+            memo_G.Items.Add(Tab("GFLAG", Section(Memo_List_G(m_CommonData.signalGFLAG_G, Common.Signal_Type_G.Gflag), 2)));
+            memo_G.Items.Add(Tab("TP", Section(Memo_List_G(m_CommonData.signalTP_G, Common.Signal_Type_G.Tp), 6)));
+            memo_G.Items.Add(Tab("Ether", Section(Memo_List_G(m_CommonData.signalEther_G, Common.Signal_Type_G.Ether), 5)));
+            memo_G.Items.Add(Tab("New_Multi", Section(Memo_List_G(m_CommonData.signalNewMulti_G, Common.Signal_Type_G.NewMulti), 7)));
+            memo_G.Items.Add(Tab("Old_Multi", Section(Memo_List_G(m_CommonData.signalOldMulti_G, Common.Signal_Type_G.OldMulti), 8)));
 
             parameta_G = new Parameta_G();
 
             TabControl tab_G = new TabControl();
-            tab_G.Items.Add(Tab("プログラム", Section(1, program_G)));
+            tab_G.Items.Add(Tab("プログラム", Section(program_G, 1)));
             tab_G.Items.Add(Tab("メモ", memo_G));
             tab_G.Items.Add(Tab("パラメータ", Section(parameta_G, 9, 10, 11, 12, 13)));
             tab_G.Items.Add(Tab("複数選択", new Multi_Tree_Home_G { mainwindow = this }));
@@ -74,17 +74,17 @@ namespace QuadeTec
                 }
 
                 TabControl memo_N = new TabControl();
-                memo_N.Items.Add(Tab("IN", Section(31, Memo_List_N(m_CommonData.signalIN_N[id], Common.Signal_Type_N.In, id))));
-                memo_N.Items.Add(Tab("OUT", Section(32, Memo_List_N(m_CommonData.signalOUT_N[id], Common.Signal_Type_N.Out, id))));
-                memo_N.Items.Add(Tab("FLAG", Section(33, Memo_List_N(m_CommonData.signalFLAG_N[id], Common.Signal_Type_N.Flag, id))));
-                memo_N.Items.Add(Tab("New_Multi", Section(34, Memo_List_N(m_CommonData.signalNewMulti_N[id], Common.Signal_Type_N.NewMulti, id))));
-                memo_N.Items.Add(Tab("Old_Multi", Section(35, Memo_List_N(m_CommonData.signalOldMulti_N[id], Common.Signal_Type_N.OldMulti, id))));
+                memo_N.Items.Add(Tab("IN", Section(Memo_List_N(m_CommonData.signalIN_N[id], Common.Signal_Type_N.In, id), 31)));
+                memo_N.Items.Add(Tab("OUT", Section(Memo_List_N(m_CommonData.signalOUT_N[id], Common.Signal_Type_N.Out, id), 32)));
+                memo_N.Items.Add(Tab("FLAG", Section(Memo_List_N(m_CommonData.signalFLAG_N[id], Common.Signal_Type_N.Flag, id), 33)));
+                memo_N.Items.Add(Tab("New_Multi", Section(Memo_List_N(m_CommonData.signalNewMulti_N[id], Common.Signal_Type_N.NewMulti, id), 34)));
+                memo_N.Items.Add(Tab("Old_Multi", Section(Memo_List_N(m_CommonData.signalOldMulti_N[id], Common.Signal_Type_N.OldMulti, id), 35)));
 
                 parameta_N[id] = new Parameta_N();
                 parameta_N[id].Bind_This(id);
 
                 TabControl tab_N = new TabControl();
-                tab_N.Items.Add(Tab("プログラム", Section(30, program_N)));
+                tab_N.Items.Add(Tab("プログラム", Section(program_N, 30)));
                 tab_N.Items.Add(Tab("メモ", memo_N));
                 tab_N.Items.Add(Tab("パラメータ", Section(parameta_N[id], 36, 37, 38, 39)));
                 tab_N.Items.Add(Tab("複数選択", new Multi_Tree_Home_N(id) { mainwindow = this }));
@@ -112,11 +112,6 @@ namespace QuadeTec
             section.Children.Add(head);
             section.Children.Add(body);
             return section;
-        }
-
-        private static DockPanel Section(int kind, UIElement body)
-        {
-            return Section(body, kind);
         }
 
         //　メモ一覧（FLAG は旧 FLAG の後に区切りを置く）

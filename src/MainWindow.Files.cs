@@ -174,10 +174,7 @@ namespace QuadeTec
             }
             foreach (CommonData.CTreeViewDataClass tree in trees)
             {
-                foreach (CommonData.CTreeViewDataClass child in tree.Multi_tree_childoren)
-                {
-                    child.Err = 0;
-                }
+                MultiTree_Reset(tree);
             }
         }
 

@@ -21,22 +21,3 @@ namespace QuadeTec
         }
     }
 }
-
-namespace QuadeTec
-{
-    /// <summary>
-    /// 複数選択の check（"1" で選択）とチェックボックスの変換
-    /// </summary>
-    public class CheckStringConverter : System.Windows.Data.IValueConverter
-    {
-        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
-        {
-            return (value as string) == "1";
-        }
-
-        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
-        {
-            return (value as bool?) == true ? "1" : "0";
-        }
-    }
-}

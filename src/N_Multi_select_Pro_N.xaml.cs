@@ -38,7 +38,7 @@ namespace QuadeTec
                 multi_Temp.lst_row1_Text = (i + 1).ToString();
                 multi_Temp.signalitem = MainWindow.m_CommonData.signalIN_N[_ID][i];
                 multi_Temp.Data = MainWindow.m_CommonData.selectData_N[_ID].newMultiData[num].IN_Data[i];
-                multi_Temp.select_tab = (int)TabMultiNum.TabIN;
+                multi_Temp.select_tab = (int)CCProgram_N.TabMultiNum.TabIN;
                 MainWindow.m_CommonData.viewItems_multi_lst_IN_N[_ID].Add(multi_Temp);
                 MainWindow.m_CommonData.viewItems_multi_selected_lst_N[_ID].Add(multi_Temp);
             }
@@ -48,7 +48,7 @@ namespace QuadeTec
                 multi_Temp.lst_row1_Text = (i + 1).ToString();
                 multi_Temp.signalitem = MainWindow.m_CommonData.signalOUT_N[_ID][i];
                 multi_Temp.Data = MainWindow.m_CommonData.selectData_N[_ID].newMultiData[num].OUT_Data[i];
-                multi_Temp.select_tab = (int)TabMultiNum.TabOUT;
+                multi_Temp.select_tab = (int)CCProgram_N.TabMultiNum.TabOUT;
                 MainWindow.m_CommonData.viewItems_multi_lst_OUT_N[_ID].Add(multi_Temp);
                 MainWindow.m_CommonData.viewItems_multi_selected_lst_N[_ID].Add(multi_Temp);
             }
@@ -58,7 +58,7 @@ namespace QuadeTec
                 multi_Temp.lst_row1_Text = (i + 1).ToString();
                 multi_Temp.signalitem = MainWindow.m_CommonData.signalFLAG_N[_ID][i];
                 multi_Temp.Data = MainWindow.m_CommonData.selectData_N[_ID].newMultiData[num].FLAG_Data[i];
-                multi_Temp.select_tab = (int)TabMultiNum.TabFLAG;
+                multi_Temp.select_tab = (int)CCProgram_N.TabMultiNum.TabFLAG;
                 MainWindow.m_CommonData.viewItems_multi_lst_FLG_N[_ID].Add(multi_Temp);
                 MainWindow.m_CommonData.viewItems_multi_selected_lst_N[_ID].Add(multi_Temp);
             }

@@ -398,21 +398,4 @@ namespace QuadeTec
                 e.Handled = true;
         }
     }
-
-    /// <summary>
-    /// 0/1 の設定 ⇔ チェック（parameter: チェックのときの値）
-    /// </summary>
-    public class IntBoolConverter : System.Windows.Data.IValueConverter
-    {
-        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
-        {
-            return value.ToString() == parameter.ToString();
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
-        {
-            int p = int.Parse(parameter.ToString());
-            return (bool)value ? p : 1 - p;
-        }
-    }
 }
