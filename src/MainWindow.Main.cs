@@ -22,7 +22,8 @@ namespace QuadeTec
             undo_Redo_Data_Check = new Undo_Redo_Data();
 
             Init_View();
-            Open_Start_File();
+            // 起動時のファイルは画面が出てから開く（メッセージ画面の Owner にできるように）
+            Loaded += (sender, e) => Open_Start_File();
         }
 
         private void MenuExit_Click(object sender, RoutedEventArgs e)
