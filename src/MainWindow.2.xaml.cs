@@ -333,7 +333,8 @@ namespace QuadeTec
         {
 
              
-            // The file name is checked first, so a renamed program fails before any data is read.
+            // The file name is checked first. File_Save gives every entry the saved name, so a save
+            // alone does not fail here.
             if (undo_Redo_Data_Check.FilenameGet() != undo_redo_Data[Number].FilenameGet())
             {
                 return false;

@@ -119,6 +119,7 @@ namespace QuadeTec
             if (fileWrite.SavePosData(Common.g_FileName, fileName, true))
             {
                 Common.g_FileName = fileName;
+                foreach (Undo_Redo_Data data in undo_redo_Data) data.FilenameEdit(fileName);   // 履歴もファイル名に合わせる（名前を変えた保存だけで違う写しにしない）
                 m_CommonData.StatusBarMsg = CommonData.Text("保存しました") + " " + fileName;
             }
             else
