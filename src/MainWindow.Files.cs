@@ -549,6 +549,7 @@ namespace QuadeTec
         private void OutFocus()
         {
             Keyboard.ClearFocus();
+            FocusManager.SetFocusedElement(this, null);   // 論理フォーカスも外す（LostFocus で確定する入力欄）
         }
 
         /// <summary>
