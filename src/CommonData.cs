@@ -486,15 +486,15 @@ namespace QuadeTec
             private string _strStatus = "0001";
             public string strStatus { get { return _strStatus; } set { int v; Hex(value, out v); if (v >= 10 && v < 0xFE00) strStatusCount = value; Set(ref _Status_type, v == 1 ? 0 : v == 2 ? 1 : 2, nameof(Status_type)); Set(ref _strStatus, value); } }
             private string _strStatusCount = "0000";
-            public string strStatusCount { get { return _strStatusCount; } set { Set(ref _strStatusCount, value); int v; if (Hex(value, out v) && v >= 10) strStatusCount_Disp = (v - 10).ToString(); } }
+            public string strStatusCount { get { return _strStatusCount; } set { Set(ref _strStatusCount, value); int v; strStatusCount_Disp = Hex(value, out v) && v >= 10 ? (v - 10).ToString() : "1"; } }
             private string _strWaitTime = "0000";
-            public string strWaitTime { get { return _strWaitTime; } set { strWaitTime_Disp = Time_Disp(value, strWaitTime_Disp); Set(ref _strWaitTime, value); } }
+            public string strWaitTime { get { return _strWaitTime; } set { strWaitTime_Disp = Time_Disp(value, "0.0"); Set(ref _strWaitTime, value); } }
             private string _strPeriod2 = "FF01";
-            public string strPeriod2 { get { return _strPeriod2; } set { Set(ref _strPeriod2, value); strPeriodTime1_Disp = Time_Disp(value, strPeriodTime1_Disp); } }
+            public string strPeriod2 { get { return _strPeriod2; } set { Set(ref _strPeriod2, value); strPeriodTime1_Disp = Time_Disp(value, "1.0"); } }
             private string _strPerJoin = "0";
             public string strPerJoin { get { return _strPerJoin; } set { Set(ref _strPerJoin, value); int v; if (Hex(value, out v)) Set(ref _strPerJoin_Disp, v, nameof(strPerJoin_Disp)); } }
             private string _strPeriod4 = "0000";
-            public string strPeriod4 { get { return _strPeriod4; } set { Set(ref _strPeriod4, value); strPeriodTime2_Disp = Time_Disp(value, strPeriodTime2_Disp); } }
+            public string strPeriod4 { get { return _strPeriod4; } set { Set(ref _strPeriod4, value); strPeriodTime2_Disp = Time_Disp(value, "0.0"); } }
 
             public string strPeriodTime1 { get; set; } = "";
             public string strPeriodTime2 { get; set; } = "";
@@ -511,7 +511,7 @@ namespace QuadeTec
             public string strWaitTime_Disp { get { return _strWaitTime_Disp; } set { Set(ref _strWaitTime_Disp, value); } }
             private string _strPeriodTime1_Disp = "1.0";
             public string strPeriodTime1_Disp { get { return _strPeriodTime1_Disp; } set { Set(ref _strPeriodTime1_Disp, value); } }
-            private string _strPeriodTime2_Disp = "1.0";
+            private string _strPeriodTime2_Disp = "0.0";
             public string strPeriodTime2_Disp { get { return _strPeriodTime2_Disp; } set { Set(ref _strPeriodTime2_Disp, value); } }
 
             private int _Status_type;

@@ -256,7 +256,8 @@ namespace QuadeTec
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strCondition2_2 = 0.ToString();
                         // Encoded fields and their _Disp counterparts are reset side by side, for
                         // example strStatusCount "0000" with strStatusCount_Disp "1", and
-                        // strPeriod2 "FF01" with the period displays "1.0". Each value of a pair
+                        // strPeriod2 "FF01" with strPeriodTime1_Disp "1.0" and strPeriod4 "0000" with
+                        // strPeriodTime2_Disp "0.0". Each value of a pair
                         // is written separately, so changing one default does not change its
                         // partner.
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strStatus = "0001";
@@ -270,7 +271,7 @@ namespace QuadeTec
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strStatusCount_Disp = "1";
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strWaitTime_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strPeriodTime1_Disp = "1.0";
-                        MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strPeriodTime2_Disp = "1.0";
+                        MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strPeriodTime2_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].strPerJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[i].Status_type = 0;
@@ -321,7 +322,7 @@ namespace QuadeTec
                         MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].strStatusCount_Disp = "1";
                         MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].strWaitTime_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].strPeriodTime1_Disp = "1.0";
-                        MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].strPeriodTime2_Disp = "1.0";
+                        MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].strPeriodTime2_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].strJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].strPerJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_G.SelectFlgObject[i].Status_type = 0;
@@ -385,7 +386,7 @@ namespace QuadeTec
                     MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.strStatusCount_Disp = "1";
                     MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.strWaitTime_Disp = "0.0";
                     MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.strPeriodTime1_Disp = "1.0";
-                    MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.strPeriodTime2_Disp = "1.0";
+                    MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.strPeriodTime2_Disp = "0.0";
                     MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.strJoin_Disp = 0;
                     MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.strPerJoin_Disp = 0;
                     MainWindow.m_CommonData.selectData_N[n1].SelectStartObject.Status_type = 0;
@@ -434,7 +435,7 @@ namespace QuadeTec
                         MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].strStatusCount_Disp = "1";
                         MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].strWaitTime_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].strPeriodTime1_Disp = "1.0";
-                        MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].strPeriodTime2_Disp = "1.0";
+                        MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].strPeriodTime2_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].strJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].strPerJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_N[n1].SelectOutObject[i].Status_type = 0;
@@ -484,7 +485,7 @@ namespace QuadeTec
                         MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].strStatusCount_Disp = "1";
                         MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].strWaitTime_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].strPeriodTime1_Disp = "1.0";
-                        MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].strPeriodTime2_Disp = "1.0";
+                        MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].strPeriodTime2_Disp = "0.0";
                         MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].strJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].strPerJoin_Disp = 0;
                         MainWindow.m_CommonData.selectData_N[n1].SelectFlgObject[i].Status_type = 0;
