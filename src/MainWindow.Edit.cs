@@ -56,6 +56,7 @@ namespace QuadeTec
             tab_G.Items.Add(Tab("複数選択", new Multi_Tree_Home_G { mainwindow = this }));
             Tab_CalteVia.Content = tab_G;
             m_CommonData.TabItems[0].frmProgramG = this;
+            Err_Tab(tab_G, "TabItems[0]");
 
             //　ID1～ID8
             TabItem[] tabs = { Tab_ID1, Tab_ID2, Tab_ID3, Tab_ID4, Tab_ID5, Tab_ID6, Tab_ID7, Tab_ID8 };
@@ -89,12 +90,23 @@ namespace QuadeTec
                 tab_N.Items.Add(Tab("パラメータ", Section(parameta_N[id], 36, 37, 38, 39)));
                 tab_N.Items.Add(Tab("複数選択", new Multi_Tree_Home_N(id) { mainwindow = this }));
                 tabs[id].Content = tab_N;
+                Err_Tab(tab_N, "TabItems[" + (id + 1) + "]");
             }
         }
 
         private static TabItem Tab(string header, object content)
         {
             return new TabItem { Header = header, Content = content };
+        }
+
+        //　エラーの印（Tag が 1 で見出しが赤）：プログラムのタブは color1、複数選択のタブは color4
+        private void Err_Tab(TabControl tab, string item)
+        {
+            Style style = (Style)Main_tab.FindResource("ErrTabStyle");
+            ((TabItem)tab.Items[0]).Style = style;
+            ((TabItem)tab.Items[0]).SetBinding(TabItem.TagProperty, item + ".color1");
+            ((TabItem)tab.Items[3]).Style = style;
+            ((TabItem)tab.Items[3]).SetBinding(TabItem.TagProperty, item + ".color4");
         }
 
         /// <summary>
