@@ -421,23 +421,7 @@ namespace QuadeTec
                 m_CommonData.TabItems[tab].color = 1;
                 if (err.Row >= 0 && err.Code >= 0)
                 {
-                    CommonData.SelectedData data;
-                    if (err.Unit == 255)
-                    {
-                        data = err.Row < Common.D_GFLG_NUM ? m_CommonData.selectData_G.SelectFlgObject[err.Row] : m_CommonData.selectData_G.SelectMiOIOObject[err.Row - Common.D_GFLG_NUM];
-                    }
-                    else if (err.Row < Common.D_N1_OUT_NUM)
-                    {
-                        data = m_CommonData.selectData_N[err.Unit].SelectOutObject[err.Row];
-                    }
-                    else if (err.Row < Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM)
-                    {
-                        data = m_CommonData.selectData_N[err.Unit].SelectFlgObject[err.Row - Common.D_N1_OUT_NUM];
-                    }
-                    else
-                    {
-                        data = m_CommonData.selectData_N[err.Unit].SelectStartObject;
-                    }
+                    CommonData.SelectedData data = Err_Row(err);
                     if (err.Code <= 1) data.ON1 = 1;
                     else if (err.Code <= 4) data.ON2 = 1;
                     else if (err.Code <= 8) data.Out = 1;
@@ -456,6 +440,26 @@ namespace QuadeTec
 
             ErrRslt_Check = ErrRslt;
             return ErrorMessage_Write();
+        }
+
+        /// <summary>
+        /// エラーの行（CalteVia: GFLAG・出力の順、ID: 出力・FLAG・スタートの順）
+        /// </summary>
+        private static CommonData.SelectedData Err_Row(CommonData.CompairData err)
+        {
+            if (err.Unit == 255)
+            {
+                return err.Row < Common.D_GFLG_NUM ? m_CommonData.selectData_G.SelectFlgObject[err.Row] : m_CommonData.selectData_G.SelectMiOIOObject[err.Row - Common.D_GFLG_NUM];
+            }
+            else if (err.Row < Common.D_N1_OUT_NUM)
+            {
+                return m_CommonData.selectData_N[err.Unit].SelectOutObject[err.Row];
+            }
+            else if (err.Row < Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM)
+            {
+                return m_CommonData.selectData_N[err.Unit].SelectFlgObject[err.Row - Common.D_N1_OUT_NUM];
+            }
+            return m_CommonData.selectData_N[err.Unit].SelectStartObject;
         }
 
         /// <summary>
@@ -484,7 +488,7 @@ namespace QuadeTec
                     string unit = err.Unit == 255 ? "CalteVia" : "ID." + (err.Unit + 1);
                     if (err.Row >= 0 && err.Code >= 0)
                     {
-                        message += unit + " " + this.FindResource("【プログラム】") + " No." + (err.Row + 1) + " (" + err.Code + ")\n";
+                        message += unit + " " + this.FindResource("【プログラム】") + " " + Err_Row(err).signalitem_out.strName + " (" + err.Code + ")\n";
                     }
                     else if (err.Row < 0)
                     {
