@@ -67,8 +67,8 @@ namespace QuadeTec
         public const bool D_VISIBLE_0 = false;
 
         //　複数選択の初期値
-        public static readonly string D_BIT_DEFAULT = new string('0', 73);
-        public static readonly string D_N1_BIT_DEFAULT = new string('0', 73);
+        public static readonly string D_BIT_DEFAULT = "1" + new string('0', 72);
+        public static readonly string D_N1_BIT_DEFAULT = "1" + new string('0', 72);
 
         //　ファイルの見出し
         public const string D_HEADER_INPUTBOX = "[INPUTBOX]";

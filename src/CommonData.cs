@@ -659,7 +659,7 @@ namespace QuadeTec
         [Serializable]
         public class MultiData_G
         {
-            public int AndOr { get; set; }
+            public int AndOr { get; set; } = 1;
             public SignalItem signalItem { get; set; } = new SignalItem();
             public Multi_Data[] GFLAG_Data { get; set; } = New_Multi<Multi_Data>(Common.D_GFLG_NUM);
             public List<Multi_Data[]> IN_Data { get; set; } = New_Unit_Data(Common.D_N1_IN_NUM);
@@ -680,7 +680,7 @@ namespace QuadeTec
         [Serializable]
         public class MultiData_N
         {
-            public int AndOr { get; set; }
+            public int AndOr { get; set; } = 1;
             public SignalItem signalItem { get; set; } = new SignalItem();
             public Multi_Data[] IN_Data { get; set; } = New_Multi<Multi_Data>(Common.D_N1_IN_NUM);
             public Multi_Data[] OUT_Data { get; set; } = New_Multi<Multi_Data>(Common.D_N1_OUT_NUM);
