@@ -5,8 +5,8 @@
  * timers of 240 ms split clicks: mouse down starts the first, mouse up starts the second, and a
  * double click stops the first and sets doublClick, which the second timer's tick reads and
  * clears. Forced outputs are written to the static monitor data on MonitorWindow and then sent
- * through MonitorWin.ForceOutputData_Push, so MonitorWin must be set before an output or multi
- * lamp is clicked.
+ * through MonitorWin.ForceOutputData_Push, so only a lamp whose MonitorWin is set takes clicks; the
+ * lamps of a multi-signal detail window have none and only show their state.
  */
 using System;
 using Microsoft.Win32;
@@ -583,6 +583,8 @@ namespace QuadeTec
         /// </summary>
         private void ForceOutput_Lump_PreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
+            if (MonitorWin == null)
+                return;
             StartMouseClickTimer2();
         }
 
@@ -591,6 +593,8 @@ namespace QuadeTec
         /// </summary>
         private void ForcedOutput_Lump_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
+            if (MonitorWin == null)
+                return;
             StartMouseClickTimer();
         }
 
@@ -607,8 +611,8 @@ namespace QuadeTec
             {
                 case IO_Type.Out_G:
                 case IO_Type.Out_N:
-                    // Nothing changes until the monitor data exists.
-                    if (MonitorWindow.m_MonitorData_G == null)
+                    // Nothing changes until the monitor data exists, nor on a lamp with no MonitorWin.
+                    if (MonitorWindow.m_MonitorData_G == null || MonitorWin == null)
                     {
                         return;
                     }
