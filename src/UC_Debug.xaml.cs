@@ -208,7 +208,7 @@ namespace QuadeTec
         #region クリック
         private void ON1_Lump_Click(object sender, RoutedEventArgs e)
         {
-            this.ON1_Lump.IsChecked = false;
+            this.ON1_Lump.GetBindingExpression(CheckBox.IsCheckedProperty).UpdateTarget();
             if (this.ON1_Type == IO_Type.OldMulti)
             {
                 if (this.ID != 99)
@@ -305,7 +305,7 @@ namespace QuadeTec
 
         private void ON2_Lump_Click(object sender, RoutedEventArgs e)
         {
-            this.ON2_Lump.IsChecked = false;
+            this.ON2_Lump.GetBindingExpression(CheckBox.IsCheckedProperty).UpdateTarget();
             if (this.ON2_Type == IO_Type.OldMulti)
             {
                 if (this.ID != 99)
@@ -403,7 +403,7 @@ namespace QuadeTec
 
         private void OFF1_Lump_Click(object sender, RoutedEventArgs e)
         {
-            this.OFF1_Lump.IsChecked = false;
+            this.OFF1_Lump.GetBindingExpression(CheckBox.IsCheckedProperty).UpdateTarget();
             if (this.OFF1_Type == IO_Type.OldMulti)
             {
                 if (this.ID != 99)
@@ -501,7 +501,7 @@ namespace QuadeTec
 
         private void OFF2_Lump_Click(object sender, RoutedEventArgs e)
         {
-            this.OFF2_Lump.IsChecked = false;
+            this.OFF2_Lump.GetBindingExpression(CheckBox.IsCheckedProperty).UpdateTarget();
             if (this.OFF2_Type == IO_Type.OldMulti)
             {
                 if (this.ID != 99)
