@@ -95,8 +95,14 @@ namespace QuadeTec
             IO_Name_Text.DataContext = new g<string>(IO_name);
         }
 
+        /// <summary>
+        /// Removes this bookmark: the entry from the shared bookmark list and its key from IOList,
+        /// so the signal can be added again.
+        /// </summary>
         private void Cross_btn_Click(object sender, RoutedEventArgs e)
         {
+            MainWindow.m_CommonData.Monitor_Palette.viewItems_BookMark_lst.Remove(this);
+            MonitorPaletteWindow.IOList.Remove(IO_name_origin);
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
