@@ -275,6 +275,33 @@ namespace QuadeTec
         // 検索結果一覧をクリック
         private void Search_lst_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            ListClass listClass = ((ListView)sender).SelectedItem as ListClass;
+            if (listClass != null)
+            {
+                this.Result_Row_Select(listClass.signalitem);
+            }
+        }
+
+        // 結果の行を選択（結果の信号の種類で）
+        private void Result_Row_Select(CommonData.SignalItem resultItem)
+        {
+            int i = 0;
+            if (resultItem.strNo == "") return;   // 運転準備（番号なし）
+            i = System.Convert.ToInt32(resultItem.strNo) - 1;
+            string switchStr = switchStrings.FirstOrDefault(s => resultItem.strName_origin.ToUpper().Contains(s));
+            switch (switchStr)
+            {
+                case "O_MLT":
+                    break;
+                case "N_MLT":
+                    break;
+                case "GFLAG":
+                    MainWindow.m_CommonData.TabItems[0].frmProgramG.GFLG_ListBox.SelectedIndex = (int)i;
+                    break;
+                case "OUT":
+                    MainWindow.m_CommonData.TabItems[0].frmProgramG.OUT_ListBox.SelectedIndex = (int)i;
+                    break;
+            }
         }
 
         // 閉じる
@@ -647,8 +674,8 @@ namespace QuadeTec
             // 複数選択のID
             if (searchName.Contains("ID"))
             {
-                newcheckmutiItem = numberTake(searchName.Substring(searchName.IndexOf("ID"), 5));
                 replaceID_New = replaceName.Contains("ID") ? numberTake(replaceName.Substring(replaceName.IndexOf("ID"), 5)) : "";
+                newcheckmutiItem = replaceID_New;   // 置換項目の ID（検索項目と同じ ID のときだけ ID の旧複数選択を置換）
             }
 
             if (searchIsIN || searchIsOUT || searchIsFLAG)
@@ -1659,6 +1686,18 @@ namespace QuadeTec
                 }
             }
             FrmMain.Multi_CommandChange_Reverse();
+            // 新複数選択の置換先に検索項目の ON/OFF を引き継ぐ
+            if (Old_New_S_C && Old_New_C_C)
+            {
+                for (int i = 0; i < NewNonMatching_No_G.Count; i++)
+                {
+                    this.NewMulti_Data(replaceName, NewNonMatching_No_G[i], false).onoff = this.NewMulti_Data(searchName, NewNonMatching_No_G[i], false).onoff;
+                }
+                for (int i = 0; i < NewNonMatching_No_N.Count; i++)
+                {
+                    this.NewMulti_Data(replaceName, NewNonMatching_No_N[i], true).onoff = this.NewMulti_Data(searchName, NewNonMatching_No_N[i], true).onoff;
+                }
+            }
 
             // 置換成功カウント
             int SuccessCount = 0;
@@ -2669,6 +2708,25 @@ namespace QuadeTec
 
             return bitString;
         }
+        // 新複数選択 No.entry の中の項目（GFLAG5、ID.2 IN3 など）のデータ（own: ID の新複数選択）
+        private CommonData.Multi_Data NewMulti_Data(string name, int entry, bool own)
+        {
+            string kind = switchStrings_S.First(s => name.Contains(s));
+            int no = Int32.Parse(numberTake(name.Substring(name.IndexOf(kind)))) - 1;
+            if (name.Contains("GFLAG"))
+            {
+                return MainWindow.m_CommonData.selectData_G.newMultiData[entry].GFLAG_Data[no];
+            }
+            int id = Int32.Parse(numberTake(name.Substring(name.IndexOf("ID"), 5))) - 1;
+            if (own)
+            {
+                CommonData.MultiData_N n = MainWindow.m_CommonData.selectData_N[id].newMultiData[entry];
+                return (kind == "IN" ? n.IN_Data : kind == "OUT" ? n.OUT_Data : n.FLAG_Data)[no];
+            }
+            CommonData.MultiData_G g = MainWindow.m_CommonData.selectData_G.newMultiData[entry];
+            return (kind == "IN" ? g.IN_Data : kind == "OUT" ? g.OUT_Data : g.FLAG_Data)[id][no];
+        }
+
         // 項目名から数字の切り出し
         private string numberTake(string txt)
         {
@@ -3088,16 +3146,7 @@ namespace QuadeTec
                             {
                                 viewItems.Add(ch_BlockItem_);
 
-                                int treeIndex = 0;
-                                if (listitem >= 16)
-                                {
-                                    treeIndex = listitem + 1;
-                                }
-                                else
-                                {
-                                    treeIndex = listitem;
-                                }
-                                ((List<CommonData.CTreeViewDataClass>)MainWindow.m_CommonData.cTreeViewDatas_G[0].Multi_tree_childoren)[treeIndex].Err = 2;
+                                ((List<CommonData.CTreeViewDataClass>)MainWindow.m_CommonData.cTreeViewDatas_G[0].Multi_tree_childoren)[listitem].Err = 2;
 
                             }
                         }
@@ -3326,23 +3375,7 @@ namespace QuadeTec
             {
                 for (int j = 0; j < viewItems.Count; j++)
                 {
-                    int i = 0;
-                    if (viewItems[j].signalitem.strNo == "") continue;   // 運転準備（番号なし）
-                    i = System.Convert.ToInt32(viewItems[j].signalitem.strNo) - 1;
-                    switchStr = switchStrings.FirstOrDefault(s => signalItem.strName_origin.ToUpper().Contains(s));
-                    switch (switchStr)
-                    {
-                        case "O_MLT":
-                            break;
-                        case "N_MLT":
-                            break;
-                        case "GFLAG":
-                            MainWindow.m_CommonData.TabItems[0].frmProgramG.GFLG_ListBox.SelectedIndex = (int)i;
-                            break;
-                        case "OUT":
-                            MainWindow.m_CommonData.TabItems[0].frmProgramG.OUT_ListBox.SelectedIndex = (int)i;
-                            break;
-                    }
+                    this.Result_Row_Select(viewItems[j].signalitem);
                 }
 
                 if (viewItems.Count > 0)

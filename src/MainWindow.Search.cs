@@ -20,6 +20,7 @@ namespace QuadeTec
                 return;
             }
             formSearch = new FormSearch { frmMain = this };
+            formSearch.Closed += (s, a) => formSearch = null;   // Alt+F4 で閉じても開き直せる
             formSearch.Owner = this;
             formSearch.Show();
         }
