@@ -94,7 +94,7 @@ namespace QuadeTec
                 for (int n = 0; n < 4; n++)
                 {
                     PRG[I, col[n]] = code[n] & 0xFFF;
-                    PRG_ID[I, n] = code[n] >> 12;
+                    PRG_ID[I, n] = (code[n] >> 16) == 0xF ? 0 : code[n] >> 12;   // CalteVia の信号（F…）は子機 ID なし
                 }
                 PRG[I, 1] = charPRG[I, 2];
                 PRG[I, 2] = charPRG[I, 3];
