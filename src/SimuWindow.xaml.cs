@@ -488,15 +488,16 @@ namespace QuadeTec
             {
                 charPRG_checkbox_ONOFF_ANDOR[num] =
                 Convert.ToInt32(p_m_0WHdata[9].ToString(), 16);
+                //IN・OUT は NEWMULTISET_N・CB_State_N と同じく下位バイトを上に（ONOFF も同じ）
                 k = 0;
 
                 l = 0;
-                charPRG_checkbox_ONOFF[i, j, k] = bs_0WHdata[l + 10];
+                charPRG_checkbox_ONOFF[i, j, k] = bs_0WHdata[(l ^ 1) + 10];
                 for (l = 1; l < 4; l++)
                 {
                     charPRG_checkbox_ONOFF[i, j, k] = charPRG_checkbox_ONOFF[i, j, k] << 8;
                     charPRG_checkbox_ONOFF[i, j, k] = charPRG_checkbox_ONOFF[i, j, k] +
-                        (UInt64)bs_0WHdata[l + 10];
+                        (UInt64)bs_0WHdata[(l ^ 1) + 10];
                 }
                 for (l = 0; l < 4; l++)
                 {
@@ -551,12 +552,12 @@ namespace QuadeTec
 
                 k = 0;
                 l = 0;
-                CB_ONOFF_temp[i, j, k] = cb_0WHdata_pools2[l + 10];
+                CB_ONOFF_temp[i, j, k] = cb_0WHdata_pools2[(l ^ 1) + 10];
                 for (l = 1; l < 4; l++)
                 {
                     CB_ONOFF_temp[i, j, k] = CB_ONOFF_temp[i, j, k] << 8;
                     CB_ONOFF_temp[i, j, k] = CB_ONOFF_temp[i, j, k] +
-                        (UInt64)cb_0WHdata_pools2[l + 10];
+                        (UInt64)cb_0WHdata_pools2[(l ^ 1) + 10];
                 }
                 for (l = 0; l < 4; l++)
                 {

@@ -667,7 +667,7 @@ namespace QuadeTec
 
         #region 新複数選択
         /// <summary>
-        /// 子機 nSlave の信号を NEWMULTISET の 5 語（0:IN/OUT+FLAG1～32, 1:33～96, 2:97～160, 3:161～224, 4:225～256）にする
+        /// 子機 nSlave の信号を NEWMULTISET の 5 語（0:IN/OUT（上位 32 ビット）+FLAG1～32, 1:33～96, 2:97～160, 3:161～224, 4:225～256）にする
         /// </summary>
         private ulong[] ONOFF_Words(int nSlave)
         {
@@ -676,6 +676,7 @@ namespace QuadeTec
             w[0] = (w[0] << 8) | (ulong)((SET_IN[nSlave] >> 8) & 0xFF);
             w[0] = (w[0] << 8) | (SET_OUT_N[nSlave] & 0xFF);
             w[0] = (w[0] << 8) | ((SET_OUT_N[nSlave] >> 8) & 0xFF);
+            w[0] = w[0] << 32;
             for (int f = 0; f < Common.D_N1_FLG_NUM; f++)
             {
                 ulong bit;
