@@ -5,7 +5,8 @@ namespace QuadeTec
 {
     /// <summary>
     /// N シーケンス 1 スキャン（FrmSimEx.3.cs の PROGRAM_N を SimulationWindow の配列に合わせたもの：
-    /// 接点 aaa は ListSET_OUT_memo[nSlave][aaa / 64] の bit (aaa % 64)、T1/T2 は SET_TIMER1/2[nSlave]）
+    /// 接点 aaa は ListSET_OUT_memo[nSlave][aaa / 64] の bit (aaa % 64)、T1/T2 は SET_TIMER1/2[nSlave]、
+    /// 選択 30（新複数選択）は U_PROGRAM、31～34（FLAG49～256）は PROGRAM_G と同じ）
     /// </summary>
     public partial class SimulationWindow : System.Windows.Window
     {
@@ -99,6 +100,26 @@ namespace QuadeTec
                             Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
                             Cond1_Method_N = Relay_OUT[nSlave];
                             break;
+                        case 31:  // FLAG49～112
+                            Cond1_No_N = PRG_N[aaa, 0] - 305;
+                            Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
+                            Cond1_Method_N = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:  // FLAG113～176
+                            Cond1_No_N = PRG_N[aaa, 0] - 369;
+                            Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
+                            Cond1_Method_N = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:  // FLAG177～240
+                            Cond1_No_N = PRG_N[aaa, 0] - 433;
+                            Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
+                            Cond1_Method_N = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:  // FLAG241～256
+                            Cond1_No_N = PRG_N[aaa, 0] - 497;
+                            Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
+                            Cond1_Method_N = SET_OUT5_N[nSlave];
+                            break;
                         case 9:  // 共通接点
                             Cond1_No_N = PRG_N[aaa, 0] - 1025;
                             Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
@@ -163,6 +184,10 @@ namespace QuadeTec
                             Cond1_No_N = PRG_N[aaa, 0] - 8193;
                             Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
                             break;
+                        case 30:  // 新複数選択
+                            Cond1_No_N = PRG_N[aaa, 0] - 8209;
+                            Cond1_Value_N = (long)OUT_table_N[Cond1_No_N];
+                            break;
                     }
 
                     // 2つ目の条件
@@ -182,6 +207,26 @@ namespace QuadeTec
                             Cond2_No_N = PRG_N[aaa, 3] - 257;
                             Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
                             Cond2_Method_N = Relay_OUT[nSlave];
+                            break;
+                        case 31:  // FLAG49～112
+                            Cond2_No_N = PRG_N[aaa, 3] - 305;
+                            Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
+                            Cond2_Method_N = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:  // FLAG113～176
+                            Cond2_No_N = PRG_N[aaa, 3] - 369;
+                            Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
+                            Cond2_Method_N = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:  // FLAG177～240
+                            Cond2_No_N = PRG_N[aaa, 3] - 433;
+                            Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
+                            Cond2_Method_N = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:  // FLAG241～256
+                            Cond2_No_N = PRG_N[aaa, 3] - 497;
+                            Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
+                            Cond2_Method_N = SET_OUT5_N[nSlave];
                             break;
                         case 9:  // 共通接点
                             Cond2_No_N = PRG_N[aaa, 3] - 1025;
@@ -247,6 +292,10 @@ namespace QuadeTec
                             Cond2_No_N = PRG_N[aaa, 3] - 8193;
                             Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
                             break;
+                        case 30:  // 新複数選択
+                            Cond2_No_N = PRG_N[aaa, 3] - 8209;
+                            Cond2_Value_N = (long)OUT_table_N[Cond2_No_N];
+                            break;
                     }
 
                     // ON/OFF動作
@@ -266,6 +315,26 @@ namespace QuadeTec
                             Out_No_N = PRG_N[aaa, 7] - 257;
                             Span1_Value_N = (long)OUT_table_N[Out_No_N];
                             Span1_Method_N = Relay_OUT[nSlave];
+                            break;
+                        case 31:  // FLAG49～112
+                            Out_No_N = PRG_N[aaa, 7] - 305;
+                            Span1_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span1_Method_N = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:  // FLAG113～176
+                            Out_No_N = PRG_N[aaa, 7] - 369;
+                            Span1_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span1_Method_N = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:  // FLAG177～240
+                            Out_No_N = PRG_N[aaa, 7] - 433;
+                            Span1_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span1_Method_N = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:  // FLAG241～256
+                            Out_No_N = PRG_N[aaa, 7] - 497;
+                            Span1_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span1_Method_N = SET_OUT5_N[nSlave];
                             break;
                         case 9:  // 共通接点
                             Out_No_N = PRG_N[aaa, 7] - 1025;
@@ -331,6 +400,10 @@ namespace QuadeTec
                             Out_No_N = PRG_N[aaa, 7] - 8193;
                             Span1_Value_N = (long)OUT_table_N[Out_No_N];
                             break;
+                        case 30:  // 新複数選択
+                            Out_No_N = PRG_N[aaa, 7] - 8209;
+                            Span1_Value_N = (long)OUT_table_N[Out_No_N];
+                            break;
                     }
 
                     // 使用回数制限で使う出力
@@ -350,6 +423,26 @@ namespace QuadeTec
                             Out_No_N = PRG_N[aaa, 10] - 257;
                             Span2_Value_N = (long)OUT_table_N[Out_No_N];
                             Span2_Method = Relay_OUT[nSlave];
+                            break;
+                        case 31:  // FLAG49～112
+                            Out_No_N = PRG_N[aaa, 10] - 305;
+                            Span2_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span2_Method = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:  // FLAG113～176
+                            Out_No_N = PRG_N[aaa, 10] - 369;
+                            Span2_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span2_Method = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:  // FLAG177～240
+                            Out_No_N = PRG_N[aaa, 10] - 433;
+                            Span2_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span2_Method = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:  // FLAG241～256
+                            Out_No_N = PRG_N[aaa, 10] - 497;
+                            Span2_Value_N = (long)OUT_table_N[Out_No_N];
+                            Span2_Method = SET_OUT5_N[nSlave];
                             break;
                         case 9:  // 共通接点
                             Out_No_N = PRG_N[aaa, 10] - 1025;
@@ -415,6 +508,10 @@ namespace QuadeTec
                             Out_No_N = PRG_N[aaa, 10] - 8193;
                             Span2_Value_N = (long)OUT_table_N[Out_No_N];
                             break;
+                        case 30:  // 新複数選択
+                            Out_No_N = PRG_N[aaa, 10] - 8209;
+                            Span2_Value_N = (long)OUT_table_N[Out_No_N];
+                            break;
                     }
 
 
@@ -443,6 +540,10 @@ namespace QuadeTec
                                 case 17:  // N1-2.SET.OUT
                                 case 18:  // N1-3.SET.OUT
                                 case 19:  // N1-4.SET.OUT
+                                case 31:  // FLAG49～112
+                                case 32:  // FLAG113～176
+                                case 33:  // FLAG177～240
+                                case 34:  // FLAG241～256
                                     if (((long)Cond1_Method_N & Cond1_Value_N) == Cond1_Value_N)
                                     {
                                         Cond_Result_N = 1;
@@ -482,6 +583,12 @@ namespace QuadeTec
                                         Cond_Result_N = 1;
                                     }
                                     break;
+                                case 30:  // 新複数選択
+                                    if (((long)SET_CHECKBOX_ONOFF_N & Cond1_Value_N) == Cond1_Value_N)
+                                    {
+                                        Cond_Result_N = 1;
+                                    }
+                                    break;
                             }
                             break;
 
@@ -503,6 +610,10 @@ namespace QuadeTec
                                 case 17:  // N1-2.SET.OUT
                                 case 18:  // N1-3.SET.OUT
                                 case 19:  // N1-4.SET.OUT
+                                case 31:  // FLAG49～112
+                                case 32:  // FLAG113～176
+                                case 33:  // FLAG177～240
+                                case 34:  // FLAG241～256
                                     if (((long)Cond1_Method_N & Cond1_Value_N) != Cond1_Value_N)
                                     {
                                         Cond_Result_N = 1;
@@ -541,6 +652,12 @@ namespace QuadeTec
                                         Cond_Result_N = 1;
                                     }
                                     break;
+                                case 30:  // 新複数選択
+                                    if (((long)SET_CHECKBOX_ONOFF_Mismatch_N & Cond1_Value_N) == Cond1_Value_N)
+                                    {
+                                        Cond_Result_N = 1;
+                                    }
+                                    break;
                             }
                             break;
                     }
@@ -572,6 +689,10 @@ namespace QuadeTec
                                             case 17:  // N1-2.SET.OUT
                                             case 18:  // N1-3.SET.OUT
                                             case 19:  // N1-4.SET.OUT
+                                            case 31:  // FLAG49～112
+                                            case 32:  // FLAG113～176
+                                            case 33:  // FLAG177～240
+                                            case 34:  // FLAG241～256
                                                 if (((long)Cond2_Method_N & Cond2_Value_N) == Cond2_Value_N)
                                                 {
                                                     Cond_Result_N = 1;
@@ -635,6 +756,16 @@ namespace QuadeTec
                                                     Cond_Result_N = 0;
                                                 }
                                                 break;
+                                            case 30:  // 新複数選択
+                                                if (((long)SET_CHECKBOX_ONOFF_N & Cond2_Value_N) == Cond2_Value_N)
+                                                {
+                                                    Cond_Result_N = 1;
+                                                }
+                                                else
+                                                {
+                                                    Cond_Result_N = 0;
+                                                }
+                                                break;
                                         }
                                         break;
                                     case 2:
@@ -655,6 +786,10 @@ namespace QuadeTec
                                             case 17:  // N1-2.SET.OUT
                                             case 18:  // N1-3.SET.OUT
                                             case 19:  // N1-4.SET.OUT
+                                            case 31:  // FLAG49～112
+                                            case 32:  // FLAG113～176
+                                            case 33:  // FLAG177～240
+                                            case 34:  // FLAG241～256
                                                 if (((long)Cond2_Method_N & Cond2_Value_N) != Cond2_Value_N)
                                                 {
                                                     Cond_Result_N = 1;
@@ -718,6 +853,16 @@ namespace QuadeTec
                                                     Cond_Result_N = 0;
                                                 }
                                                 break;
+                                            case 30:  // 新複数選択
+                                                if (((long)SET_CHECKBOX_ONOFF_Mismatch_N & Cond2_Value_N) == Cond2_Value_N)
+                                                {
+                                                    Cond_Result_N = 1;
+                                                }
+                                                else
+                                                {
+                                                    Cond_Result_N = 0;
+                                                }
+                                                break;
                                         }
                                         break;
                                 }
@@ -745,6 +890,10 @@ namespace QuadeTec
                                         case 17:  // N1-2.SET.OUT
                                         case 18:  // N1-3.SET.OUT
                                         case 19:  // N1-4.SET.OUT
+                                        case 31:  // FLAG49～112
+                                        case 32:  // FLAG113～176
+                                        case 33:  // FLAG177～240
+                                        case 34:  // FLAG241～256
                                             if (((long)Cond2_Method_N & Cond2_Value_N) == Cond2_Value_N)
                                             {
                                                 Cond_Result_N = 1;
@@ -784,6 +933,12 @@ namespace QuadeTec
                                                 Cond_Result_N = 1;
                                             }
                                             break;
+                                        case 30:  // 新複数選択
+                                            if (((long)SET_CHECKBOX_ONOFF_N & Cond2_Value_N) == Cond2_Value_N)
+                                            {
+                                                Cond_Result_N = 1;
+                                            }
+                                            break;
                                     }
                                     break;
                                 case 2:
@@ -804,6 +959,10 @@ namespace QuadeTec
                                         case 17:  // N1-2.SET.OUT
                                         case 18:  // N1-3.SET.OUT
                                         case 19:  // N1-4.SET.OUT
+                                        case 31:  // FLAG49～112
+                                        case 32:  // FLAG113～176
+                                        case 33:  // FLAG177～240
+                                        case 34:  // FLAG241～256
                                             if (((long)Cond2_Method_N & Cond2_Value_N) != Cond2_Value_N)
                                             {
                                                 Cond_Result_N = 1;
@@ -840,6 +999,12 @@ namespace QuadeTec
                                                 Cond_Result_N = 1;
                                             }
                                             break;
+                                        case 30:  // 新複数選択
+                                            if (((long)SET_CHECKBOX_ONOFF_Mismatch_N & Cond2_Value_N) == Cond2_Value_N)
+                                            {
+                                                Cond_Result_N = 1;
+                                            }
+                                            break;
                                     }
                                     break;
                             }
@@ -868,6 +1033,10 @@ namespace QuadeTec
                             case 17:  // N1-2.SET.OUT
                             case 18:  // N1-3.SET.OUT
                             case 19:  // N1-4.SET.OUT
+                            case 31:  // FLAG49～112
+                            case 32:  // FLAG113～176
+                            case 33:  // FLAG177～240
+                            case 34:  // FLAG241～256
                                 if ((PRG_N[aaa, 8] == 65280) && (((long)Span1_Method_N & Span1_Value_N) == Span1_Value_N)) Out_Result_N = 1;
                                 if ((PRG_N[aaa, 8] == 65281) && (((long)Span1_Method_N & Span1_Value_N) != Span1_Value_N)) Out_Result_N = 1;
                                 break;
@@ -919,6 +1088,16 @@ namespace QuadeTec
                                     if ((SET_CHECKBOX_OFF_N & Span1_Value_N) == Span1_Value_N) Out_Result_N = 1;
                                 }
                                 break;
+                            case 30:  // 新複数選択
+                                if (PRG_N[aaa, 8] == 65280)
+                                {
+                                    if (((long)SET_CHECKBOX_ONOFF_N & Span1_Value_N) == Span1_Value_N) Out_Result_N = 1;
+                                }
+                                else if (PRG_N[aaa, 8] == 65281)
+                                {
+                                    if (((long)SET_CHECKBOX_ONOFF_Mismatch_N & Span1_Value_N) == Span1_Value_N) Out_Result_N = 1;
+                                }
+                                break;
                         }
                     }
 
@@ -943,6 +1122,10 @@ namespace QuadeTec
                                 case 17:  // N1-2.SET.OUT
                                 case 18:  // N1-3.SET.OUT
                                 case 19:  // N1-4.SET.OUT
+                                case 31:  // FLAG49～112
+                                case 32:  // FLAG113～176
+                                case 33:  // FLAG177～240
+                                case 34:  // FLAG241～256
                                     if (PRG_N[aaa, 11] == 65280)
                                     {
                                         if (((long)Span2_Method & Span2_Value_N) == Span2_Value_N)
@@ -1071,6 +1254,30 @@ namespace QuadeTec
                                         }
                                     }
                                     break;
+                                case 30:  // 新複数選択
+                                    if (PRG_N[aaa, 11] == 65280)
+                                    {
+                                        if (((long)SET_CHECKBOX_ONOFF_N & Span2_Value_N) == Span2_Value_N)
+                                        {
+                                            Out_Result_N = 1;
+                                        }
+                                        else
+                                        {
+                                            Out_Result_N = 0;
+                                        }
+                                    }
+                                    else if (PRG_N[aaa, 11] == 65281)
+                                    {
+                                        if (((long)SET_CHECKBOX_ONOFF_Mismatch_N & Span2_Value_N) == Span2_Value_N)
+                                        {
+                                            Out_Result_N = 1;
+                                        }
+                                        else
+                                        {
+                                            Out_Result_N = 0;
+                                        }
+                                    }
+                                    break;
                             }
                         }
                     }
@@ -1094,6 +1301,10 @@ namespace QuadeTec
                             case 17:  // N1-2.SET.OUT
                             case 18:  // N1-3.SET.OUT
                             case 19:  // N1-4.SET.OUT
+                            case 31:  // FLAG49～112
+                            case 32:  // FLAG113～176
+                            case 33:  // FLAG177～240
+                            case 34:  // FLAG241～256
                                 if ((PRG_N[aaa, 11] == 65280) && (((long)Span2_Method & Span2_Value_N) == Span2_Value_N)) Out_Result_N = 1;
                                 if ((PRG_N[aaa, 11] == 65281) && (((long)Span2_Method & Span2_Value_N) != Span2_Value_N)) Out_Result_N = 1;
                                 break;
@@ -1145,6 +1356,16 @@ namespace QuadeTec
                                     if ((SET_CHECKBOX_OFF_N & Span2_Value_N) == Span2_Value_N) Out_Result_N = 1;
                                 }
                                 break;
+                            case 30:  // 新複数選択
+                                if (PRG_N[aaa, 11] == 65280)
+                                {
+                                    if (((long)SET_CHECKBOX_ONOFF_N & Span2_Value_N) == Span2_Value_N) Out_Result_N = 1;
+                                }
+                                else if (PRG_N[aaa, 11] == 65281)
+                                {
+                                    if (((long)SET_CHECKBOX_ONOFF_Mismatch_N & Span2_Value_N) == Span2_Value_N) Out_Result_N = 1;
+                                }
+                                break;
                         }
 
                         if (Out_Result_N == 1)
@@ -1183,6 +1404,10 @@ namespace QuadeTec
                                 case 17:  // N1-2.SET.OUT
                                 case 18:  // N1-3.SET.OUT
                                 case 19:  // N1-4.SET.OUT
+                                case 31:  // FLAG49～112
+                                case 32:  // FLAG113～176
+                                case 33:  // FLAG177～240
+                                case 34:  // FLAG241～256
                                     if ((PRG_N[aaa, 11] == 65280) && (((long)Span2_Method & Span2_Value_N) == Span2_Value_N)) Out_Result_N = 1;
                                     if ((PRG_N[aaa, 11] == 65281) && (((long)Span2_Method & Span2_Value_N) != Span2_Value_N)) Out_Result_N = 1;
                                     break;
@@ -1229,6 +1454,16 @@ namespace QuadeTec
                                     else if (PRG_N[aaa, 11] == 65281)
                                     {
                                         if ((SET_CHECKBOX_OFF_N & Span2_Value_N) == Span2_Value_N) Out_Result_N = 1;
+                                    }
+                                    break;
+                                case 30:  // 新複数選択
+                                    if (PRG_N[aaa, 11] == 65280)
+                                    {
+                                        if (((long)SET_CHECKBOX_ONOFF_N & Span2_Value_N) == Span2_Value_N) Out_Result_N = 1;
+                                    }
+                                    else if (PRG_N[aaa, 11] == 65281)
+                                    {
+                                        if (((long)SET_CHECKBOX_ONOFF_Mismatch_N & Span2_Value_N) == Span2_Value_N) Out_Result_N = 1;
                                     }
                                     break;
                             }

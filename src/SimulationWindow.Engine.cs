@@ -154,12 +154,16 @@ namespace QuadeTec
             if (code >= 1 && code <= 16) return 1;            // IN
             if (code >= 101 && code <= 116) return 2;         // OUT
             if (code >= 257 && code <= 304) return span ? 6 : 8;  // FLAG 1～48
+            if (code >= 305 && code <= 368) return 31;        // FLAG 49～112
+            if (code >= 369 && code <= 432) return 32;        // FLAG 113～176
+            if (code >= 433 && code <= 496) return 33;        // FLAG 177～240
+            if (code >= 497 && code <= 512) return 34;        // FLAG 241～256
             if (code >= 1025 && code <= 1088) return 9;       // GFLAG 1～64
             if (code >= 1089 && code <= 1152) return 49;      // GFLAG 65～128
             if (code >= 8193 && code <= 8208) return 20;      // 旧複数選択
             if (code >= 8209 && code <= 8272) return 30;      // 新複数選択
             if (span && code == 0xC9) return 3;               // ONの条件
-            if (span && code == 0xD3) return 4;               // 時間
+            if (span && (code == 0xD3 || code == 0xFE00 || code == 0xFE01)) return 4;  // 時間・T1・T2
             if (!span && code == 0x1001) return 3;            // RUN
             if (!span && code == 0x1002) return 4;            // INIT
             return 0;
