@@ -512,7 +512,7 @@ namespace QuadeTec
                 addend_cond1 &= ~((ulong)outtable);
                 addend_cond2 &= ~((ulong)outtable);
                 Int32 async1 = 0;
-                for (i1 = 1; i1 < 16; i1++)
+                for (i1 = 0; i1 < 16; i1++)
                 {
                     cond1 = (ulong)(SET_IN[i1] & 0xFF);
                     cond1 = cond1 << 8;
@@ -533,6 +533,14 @@ namespace QuadeTec
 
                     cond1 = CB_Flag[i, i1, 0];
                     cond2 = CB_Flag[i, i1, 1];
+
+                    if (i1 == 0)    // 0 は CalteVia の GFLAG（MULTISET_G の CB_G_FLAG）
+                    {
+                        Cond1_Method = Global_Flag;
+                        Cond2_Method = Global_Flag2;
+                        cond1 = CB_G_FLAG[i, 0];
+                        cond2 = CB_G_FLAG[i, 1];
+                    }
 
                     if (cond1 != 0 || cond2 != 0)
                     {

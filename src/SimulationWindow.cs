@@ -1358,11 +1358,11 @@ namespace QuadeTec
                 {
                     if ((SET_CHECKBOX_OFF & (1L << i)) > 0)
                     {
-                        m_SimulationData_G.OldMultiSimulationIO_OFF[i].IO_State = false;
+                        m_SimulationData_G.OldMultiSimulationIO_OFF[i].IO_State = true;
                     }
                     else
                     {
-                        m_SimulationData_G.OldMultiSimulationIO_OFF[i].IO_State = true;
+                        m_SimulationData_G.OldMultiSimulationIO_OFF[i].IO_State = false;
                     }
                 }
 
