@@ -243,18 +243,18 @@ namespace QuadeTec
             SET_TIMER1[nSlave] = v[0];
             SET_TIMER2[nSlave] = v[1];
 
-            ListFlash_CNT1_N.Add(0); ListFlash_flag1_N.Add(0); ListFlash_Span1_N.Add(v[2] + v[3]);
+            ListFlash_CNT1_N.Add(0); ListFlash_flag1_N.Add(0);
             ListFlash_OFF_Span1_N.Add(v[2]); ListFlash_ON_Span1_N.Add(v[3]);
-            ListFlash_CNT2_N.Add(0); ListFlash_flag2_N.Add(0); ListFlash_Span2_N.Add(v[4] + v[5]);
+            ListFlash_CNT2_N.Add(0); ListFlash_flag2_N.Add(0);
             ListFlash_OFF_Span2_N.Add(v[4]); ListFlash_ON_Span2_N.Add(v[5]);
-            ListFlash_CNT3_N.Add(0); ListFlash_flag3_N.Add(0); ListFlash_Span3_N.Add(v[6] + v[7]);
+            ListFlash_CNT3_N.Add(0); ListFlash_flag3_N.Add(0);
             ListFlash_OFF_Span3_N.Add(v[6]); ListFlash_ON_Span3_N.Add(v[7]);
 
-            ListU_Flash_CNT1.Add(0); ListU_Flash_flag1.Add(0); ListU_Flash_Span1.Add(v[2] + v[3]);
+            ListU_Flash_CNT1.Add(0); ListU_Flash_flag1.Add(0);
             ListU_Flash_OFF_Span1.Add(v[2]); ListU_Flash_ON_Span1.Add(v[3]);
-            ListU_Flash_CNT2.Add(0); ListU_Flash_flag2.Add(0); ListU_Flash_Span2.Add(v[4] + v[5]);
+            ListU_Flash_CNT2.Add(0); ListU_Flash_flag2.Add(0);
             ListU_Flash_OFF_Span2.Add(v[4]); ListU_Flash_ON_Span2.Add(v[5]);
-            ListU_Flash_CNT3.Add(0); ListU_Flash_flag3.Add(0); ListU_Flash_Span3.Add(v[6] + v[7]);
+            ListU_Flash_CNT3.Add(0); ListU_Flash_flag3.Add(0);
             ListU_Flash_OFF_Span3.Add(v[6]); ListU_Flash_ON_Span3.Add(v[7]);
 
             ListRUN_INI_flag_N.Add(0);

@@ -166,13 +166,10 @@ namespace QuadeTec
         List<int> ListFlash_flag1_N = new List<int>();
         List<int> ListFlash_flag2_N = new List<int>();
         List<int> ListFlash_flag3_N = new List<int>();
-        List<int> ListFlash_Span1_N = new List<int>();
         List<int> ListFlash_ON_Span1_N = new List<int>();
         List<int> ListFlash_OFF_Span1_N = new List<int>();
-        List<int> ListFlash_Span2_N = new List<int>();
         List<int> ListFlash_ON_Span2_N = new List<int>();
         List<int> ListFlash_OFF_Span2_N = new List<int>();
-        List<int> ListFlash_Span3_N = new List<int>();
         List<int> ListFlash_ON_Span3_N = new List<int>();
         List<int> ListFlash_OFF_Span3_N = new List<int>();
 
@@ -192,17 +189,14 @@ namespace QuadeTec
         // フラッシュ制御が繰り返し行われてもTピークで固定となるように変更
         List<int> ListU_Flash_flag1 = new List<int>();
         List<int> ListU_Flash_CNT1 = new List<int>();
-        List<int> ListU_Flash_Span1 = new List<int>();
         List<int> ListU_Flash_ON_Span1 = new List<int>();
         List<int> ListU_Flash_OFF_Span1 = new List<int>();
         List<int> ListU_Flash_flag2 = new List<int>();
         List<int> ListU_Flash_CNT2 = new List<int>();
-        List<int> ListU_Flash_Span2 = new List<int>();
         List<int> ListU_Flash_ON_Span2 = new List<int>();
         List<int> ListU_Flash_OFF_Span2 = new List<int>();
         List<int> ListU_Flash_flag3 = new List<int>();
         List<int> ListU_Flash_CNT3 = new List<int>();
-        List<int> ListU_Flash_Span3 = new List<int>();
         List<int> ListU_Flash_ON_Span3 = new List<int>();
         List<int> ListU_Flash_OFF_Span3 = new List<int>();
 
