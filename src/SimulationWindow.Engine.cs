@@ -94,7 +94,7 @@ namespace QuadeTec
                 for (int n = 0; n < 4; n++)
                 {
                     PRG[I, col[n]] = code[n] & 0xFFF;
-                    PRG_ID[I, n] = code[n] >> 12;
+                    PRG_ID[I, n] = (code[n] >> 16) == 0xF ? 0 : code[n] >> 12;   // CalteVia の信号（F…）は子機 ID なし
                 }
                 PRG[I, 1] = charPRG[I, 2];
                 PRG[I, 2] = charPRG[I, 3];
@@ -154,12 +154,16 @@ namespace QuadeTec
             if (code >= 1 && code <= 16) return 1;            // IN
             if (code >= 101 && code <= 116) return 2;         // OUT
             if (code >= 257 && code <= 304) return span ? 6 : 8;  // FLAG 1～48
+            if (code >= 305 && code <= 368) return 31;        // FLAG 49～112
+            if (code >= 369 && code <= 432) return 32;        // FLAG 113～176
+            if (code >= 433 && code <= 496) return 33;        // FLAG 177～240
+            if (code >= 497 && code <= 512) return 34;        // FLAG 241～256
             if (code >= 1025 && code <= 1088) return 9;       // GFLAG 1～64
             if (code >= 1089 && code <= 1152) return 49;      // GFLAG 65～128
             if (code >= 8193 && code <= 8208) return 20;      // 旧複数選択
             if (code >= 8209 && code <= 8272) return 30;      // 新複数選択
             if (span && code == 0xC9) return 3;               // ONの条件
-            if (span && code == 0xD3) return 4;               // 時間
+            if (span && (code == 0xD3 || code == 0xFE00 || code == 0xFE01)) return 4;  // 時間・T1・T2
             if (!span && code == 0x1001) return 3;            // RUN
             if (!span && code == 0x1002) return 4;            // INIT
             return 0;
@@ -239,18 +243,18 @@ namespace QuadeTec
             SET_TIMER1[nSlave] = v[0];
             SET_TIMER2[nSlave] = v[1];
 
-            ListFlash_CNT1_N.Add(0); ListFlash_flag1_N.Add(0); ListFlash_Span1_N.Add(v[2] + v[3]);
+            ListFlash_CNT1_N.Add(0); ListFlash_flag1_N.Add(0);
             ListFlash_OFF_Span1_N.Add(v[2]); ListFlash_ON_Span1_N.Add(v[3]);
-            ListFlash_CNT2_N.Add(0); ListFlash_flag2_N.Add(0); ListFlash_Span2_N.Add(v[4] + v[5]);
+            ListFlash_CNT2_N.Add(0); ListFlash_flag2_N.Add(0);
             ListFlash_OFF_Span2_N.Add(v[4]); ListFlash_ON_Span2_N.Add(v[5]);
-            ListFlash_CNT3_N.Add(0); ListFlash_flag3_N.Add(0); ListFlash_Span3_N.Add(v[6] + v[7]);
+            ListFlash_CNT3_N.Add(0); ListFlash_flag3_N.Add(0);
             ListFlash_OFF_Span3_N.Add(v[6]); ListFlash_ON_Span3_N.Add(v[7]);
 
-            ListU_Flash_CNT1.Add(0); ListU_Flash_flag1.Add(0); ListU_Flash_Span1.Add(v[2] + v[3]);
+            ListU_Flash_CNT1.Add(0); ListU_Flash_flag1.Add(0);
             ListU_Flash_OFF_Span1.Add(v[2]); ListU_Flash_ON_Span1.Add(v[3]);
-            ListU_Flash_CNT2.Add(0); ListU_Flash_flag2.Add(0); ListU_Flash_Span2.Add(v[4] + v[5]);
+            ListU_Flash_CNT2.Add(0); ListU_Flash_flag2.Add(0);
             ListU_Flash_OFF_Span2.Add(v[4]); ListU_Flash_ON_Span2.Add(v[5]);
-            ListU_Flash_CNT3.Add(0); ListU_Flash_flag3.Add(0); ListU_Flash_Span3.Add(v[6] + v[7]);
+            ListU_Flash_CNT3.Add(0); ListU_Flash_flag3.Add(0);
             ListU_Flash_OFF_Span3.Add(v[6]); ListU_Flash_ON_Span3.Add(v[7]);
 
             ListRUN_INI_flag_N.Add(0);
@@ -508,7 +512,7 @@ namespace QuadeTec
                 addend_cond1 &= ~((ulong)outtable);
                 addend_cond2 &= ~((ulong)outtable);
                 Int32 async1 = 0;
-                for (i1 = 1; i1 < 16; i1++)
+                for (i1 = 0; i1 < 16; i1++)
                 {
                     cond1 = (ulong)(SET_IN[i1] & 0xFF);
                     cond1 = cond1 << 8;
@@ -529,6 +533,14 @@ namespace QuadeTec
 
                     cond1 = CB_Flag[i, i1, 0];
                     cond2 = CB_Flag[i, i1, 1];
+
+                    if (i1 == 0)    // 0 は CalteVia の GFLAG（MULTISET_G の CB_G_FLAG）
+                    {
+                        Cond1_Method = Global_Flag;
+                        Cond2_Method = Global_Flag2;
+                        cond1 = CB_G_FLAG[i, 0];
+                        cond2 = CB_G_FLAG[i, 1];
+                    }
 
                     if (cond1 != 0 || cond2 != 0)
                     {
@@ -667,7 +679,7 @@ namespace QuadeTec
 
         #region 新複数選択
         /// <summary>
-        /// 子機 nSlave の信号を NEWMULTISET の 5 語（0:IN/OUT+FLAG1～32, 1:33～96, 2:97～160, 3:161～224, 4:225～256）にする
+        /// 子機 nSlave の信号を NEWMULTISET の 5 語（0:IN/OUT（上位 32 ビット）+FLAG1～32, 1:33～96, 2:97～160, 3:161～224, 4:225～256）にする
         /// </summary>
         private ulong[] ONOFF_Words(int nSlave)
         {
@@ -676,6 +688,7 @@ namespace QuadeTec
             w[0] = (w[0] << 8) | (ulong)((SET_IN[nSlave] >> 8) & 0xFF);
             w[0] = (w[0] << 8) | (SET_OUT_N[nSlave] & 0xFF);
             w[0] = (w[0] << 8) | ((SET_OUT_N[nSlave] >> 8) & 0xFF);
+            w[0] = w[0] << 32;
             for (int f = 0; f < Common.D_N1_FLG_NUM; f++)
             {
                 ulong bit;
