@@ -260,7 +260,7 @@ namespace QuadeTec
             {
                 //　ダイアログで選択したアイテムの返還
                 SelItemWindow_G window = new SelItemWindow_G(new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].signalitem_1, onoff = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].strCondition1_2 });
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();
 
@@ -280,7 +280,7 @@ namespace QuadeTec
             {
                 //　ダイアログで選択したアイテムの返還
                 SelItemWindow_G window = new SelItemWindow_G(new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].signalitem_1, onoff = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].strCondition1_2 });
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();
 
@@ -338,7 +338,7 @@ namespace QuadeTec
             {
                 //　ダイアログで選択したアイテムの返還
                 SelItemWindow_G window = new SelItemWindow_G(new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].signalitem_2, onoff = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].strCondition2_2 });
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();
 
@@ -359,7 +359,7 @@ namespace QuadeTec
             {
                 //　ダイアログで選択したアイテムの返還
                 SelItemWindow_G window = new SelItemWindow_G(new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].signalitem_2, onoff = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].strCondition2_2 });
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();
 
@@ -423,7 +423,7 @@ namespace QuadeTec
                 //　ダイアログで選択したアイテムの返還
                 SelItem sel_item = new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].signalitem_3, onoff = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].strPeriod2 };
                 SelItemWindow_G window = new SelItemWindow_G(sel_item);
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
 
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();
@@ -442,7 +442,7 @@ namespace QuadeTec
                 //　ダイアログで選択したアイテムの返還
                 SelItem sel_item = new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].signalitem_3, onoff = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].strPeriod2 };
                 SelItemWindow_G window = new SelItemWindow_G(sel_item);
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
 
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();
@@ -503,7 +503,7 @@ namespace QuadeTec
                 //　ダイアログで選択したアイテムの返還
                 SelItem sel_item = new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].signalitem_4, onoff = MainWindow.m_CommonData.selectData_G.SelectFlgObject[index].strPeriod4 };
                 SelItemWindow_G window = new SelItemWindow_G(sel_item);
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
 
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();
@@ -522,7 +522,7 @@ namespace QuadeTec
                 //　ダイアログで選択したアイテムの返還
                 SelItem sel_item = new SelItem() { signalitem = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].signalitem_4, onoff = MainWindow.m_CommonData.selectData_G.SelectMiOIOObject[index].strPeriod4 };
                 SelItemWindow_G window = new SelItemWindow_G(sel_item);
-                window.Resources = mainwindow.Resources;
+                window.Resources.MergedDictionaries.Add(mainwindow.Resources);
 
                 window = WindowPoint(window, sender as Border);
                 window.ShowDialog();

@@ -326,6 +326,7 @@ namespace QuadeTec
         private void Output_Lump_Click(object sender, MouseButtonEventArgs e)
         {
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][0].lst_row_visi = true;
+            MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][1].lst_row_visi = true;
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][2].lst_row_visi = true;//時間
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][3].lst_row_visi = false;//FE00
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][4].lst_row_visi = false;//FE01
@@ -343,7 +344,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -368,7 +369,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -395,7 +396,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -422,6 +423,7 @@ namespace QuadeTec
         private void Output_Lump2_Click(object sender, MouseButtonEventArgs e)
         {
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][0].lst_row_visi = true;
+            MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][1].lst_row_visi = true;
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][2].lst_row_visi = true;//時間
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][3].lst_row_visi = false;//FE00
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][4].lst_row_visi = false;//FE01
@@ -441,7 +443,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -466,7 +468,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -491,7 +493,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -517,6 +519,7 @@ namespace QuadeTec
         private void Output_Lump3_Click(object sender, MouseButtonEventArgs e)
         {
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][0].lst_row_visi = true;
+            MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][1].lst_row_visi = true;
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][2].lst_row_visi = false;//時間
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][3].lst_row_visi = true;//FE00
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][4].lst_row_visi = true;//FE01
@@ -544,7 +547,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -566,7 +569,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -588,7 +591,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -611,6 +614,7 @@ namespace QuadeTec
         private void Output_Lump4_Click(object sender, MouseButtonEventArgs e)
         {
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][0].lst_row_visi = true;
+            MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][1].lst_row_visi = true;
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][2].lst_row_visi = false;//時間
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][3].lst_row_visi = true;//FE00
             MainWindow.m_CommonData.viewItems_selitem_lst_RUN_SiO_N[ID][4].lst_row_visi = true;//FE01
@@ -634,7 +638,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -657,7 +661,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
@@ -680,7 +684,7 @@ namespace QuadeTec
                 SelItemWindow_N form = new SelItemWindow_N(sel);
 
                 //スタイルを移すために
-                form.Resources = mainwindow.Resources;
+                form.Resources.MergedDictionaries.Add(mainwindow.Resources);
                 form = WindowPoint(form, sender as Border);
                 form.ShowDialog();
                 if (form.signal != null)
