@@ -657,9 +657,10 @@ namespace QuadeTec
         }
 
         [Serializable]
-        public class MultiData_G
+        public class MultiData_G : NotifyBase
         {
-            public int AndOr { get; set; }
+            private int _AndOr;
+            public int AndOr { get { return _AndOr; } set { Set(ref _AndOr, value); } }
             public SignalItem signalItem { get; set; } = new SignalItem();
             public Multi_Data[] GFLAG_Data { get; set; } = New_Multi<Multi_Data>(Common.D_GFLG_NUM);
             public List<Multi_Data[]> IN_Data { get; set; } = New_Unit_Data(Common.D_N1_IN_NUM);
@@ -678,9 +679,10 @@ namespace QuadeTec
         }
 
         [Serializable]
-        public class MultiData_N
+        public class MultiData_N : NotifyBase
         {
-            public int AndOr { get; set; }
+            private int _AndOr;
+            public int AndOr { get { return _AndOr; } set { Set(ref _AndOr, value); } }
             public SignalItem signalItem { get; set; } = new SignalItem();
             public Multi_Data[] IN_Data { get; set; } = New_Multi<Multi_Data>(Common.D_N1_IN_NUM);
             public Multi_Data[] OUT_Data { get; set; } = New_Multi<Multi_Data>(Common.D_N1_OUT_NUM);

@@ -402,6 +402,16 @@ namespace QuadeTec
         }
 
         /// <summary>
+        /// AND/OR 変更時
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void RadioButton_Click(object sender, RoutedEventArgs e)
+        {
+            MainWindow.undo_redo_setting();
+        }
+
+        /// <summary>
         /// 右クリックメニュー ON/OFF変更クリック時
         /// </summary>
         /// <param name="sender"></param>

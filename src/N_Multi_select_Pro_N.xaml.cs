@@ -138,6 +138,11 @@ namespace QuadeTec
             MainWindow.undo_redo_setting();
         }
 
+        private void RadioButton_Click(object sender, RoutedEventArgs e)
+        {
+            MainWindow.undo_redo_setting();
+        }
+
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
             CommonData.Multi_select contextobj = (CommonData.Multi_select)(((e.Source as MenuItem).Parent as ContextMenu).DataContext);

@@ -27,6 +27,8 @@ namespace QuadeTec
                 return;
 
             this.DataContext = MainWindow.m_CommonData.selectData_N[_ID].oldMultiData[num];
+            name_txt.Text = MainWindow.m_CommonData.signalOldMulti_N[_ID][num].strName;
+            gabage.signalitem = MainWindow.m_CommonData.signalOldMulti_N[_ID][num];
 
             MainWindow.m_CommonData.viewItems_multi_lst_IN_N[_ID].Clear();
             MainWindow.m_CommonData.viewItems_multi_lst_OUT_N[_ID].Clear();
@@ -209,6 +211,11 @@ namespace QuadeTec
                     break;
             }
 
+            MainWindow.undo_redo_setting();
+        }
+
+        private void RadioButton_Click(object sender, RoutedEventArgs e)
+        {
             MainWindow.undo_redo_setting();
         }
 

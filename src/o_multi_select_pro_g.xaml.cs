@@ -40,6 +40,8 @@ namespace QuadeTec
             }
             //マルチセレクトリストのデータバインド
             this.DataContext = MainWindow.m_CommonData.selectData_G.oldMultiData[num];
+            name_txt.Text = MainWindow.m_CommonData.signalOldMulti_G[num].strName;
+            gabage.signalitem = MainWindow.m_CommonData.signalOldMulti_G[num];
             //クリア
             MainWindow.m_CommonData.viewItems_multi_lst_GFLAG_G.Clear();
             MainWindow.m_CommonData.viewItems_multi_lst_IN_G.Clear();
@@ -320,6 +322,16 @@ namespace QuadeTec
                         break;
                 }
             }
+            MainWindow.undo_redo_setting();
+        }
+
+        /// <summary>
+        /// AND/OR 変更イベント
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void RadioButton_Click( object sender, RoutedEventArgs e )
+        {
             MainWindow.undo_redo_setting();
         }
 
