@@ -116,6 +116,8 @@ namespace QuadeTec
             FileWrite fileWrite = new FileWrite();
             fileWrite.frmMainEdit = this;
             fileWrite.FileNameEdit = fileName;
+            // 複数選択のビット文字列を今のデータから作り直す（書き込みと同じ）
+            Multi_CommandChange();
             if (fileWrite.SavePosData(Common.g_FileName, fileName, true))
             {
                 Common.g_FileName = fileName;
