@@ -935,6 +935,7 @@ namespace QuadeTec
             {
 
             m_BeforeData.strOutNo = data.strOutNo;
+            m_BeforeData.HowOUT = data.HowOUT;
             m_BeforeData.strEnable = data.strEnable;
             // Items 1 and 2 are rebuilt with false and an empty period text; only items 3 and 4
             // pass true and their period.
@@ -973,6 +974,7 @@ namespace QuadeTec
         {
 
             m_BeforeData.strOutNo = data.strOutNo;
+            m_BeforeData.HowOUT = data.HowOUT;
             m_BeforeData.strEnable = data.strEnable;
             m_BeforeData.signalitem_1 = SignalItem_Command_Change_N(data.signalitem_1.strCommand_SiO, Id);
             m_BeforeData.strCondition1_2 = data.strCondition1_2;

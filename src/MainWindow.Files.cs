@@ -253,6 +253,7 @@ namespace QuadeTec
         private void MenuRedo_Click(object sender, RoutedEventArgs e)
         {
             OutFocus();
+            undo_redo_setting();
             if (undo_redo_Number >= undo_redo_Last)
             {
                 return;

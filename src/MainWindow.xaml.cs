@@ -749,7 +749,7 @@ namespace QuadeTec
                     {
                         for (int j = 0; j < Common.D_CONT_NUM; ++j)
                         {
-                            if (CountChar(m_CommonData.selectData_G.OldBitObject[i][j], '0') != CountChar(Common.D_BIT_DEFAULT, '0'))
+                            if (CountChar(m_CommonData.selectData_G.OldBitObject[i][j].Substring(1), '0') != CountChar(Common.D_BIT_DEFAULT.Substring(1), '0'))
                             {
                                 break;
                             }
@@ -766,7 +766,7 @@ namespace QuadeTec
                     {
                         for (int j = 0; j < Common.D_CONT_NUM; ++j)
                         {
-                            if (CountChar(m_CommonData.selectData_G.NewBitObject[i][j], '0') != CountChar(Common.D_BIT_DEFAULT, '0'))
+                            if (CountChar(m_CommonData.selectData_G.NewBitObject[i][j].Substring(1), '0') != CountChar(Common.D_BIT_DEFAULT.Substring(1), '0'))
                             {
                                 break;
                             }
@@ -893,7 +893,7 @@ namespace QuadeTec
                 {
                     if (MultiList[j] > 0)
                     {
-                        if (CountChar(m_CommonData.selectData_N[i].OldBitObject[j], '0') == CountChar(Common.D_BIT_DEFAULT, '0'))
+                        if (CountChar(m_CommonData.selectData_N[i].OldBitObject[j].Substring(1), '0') == CountChar(Common.D_BIT_DEFAULT.Substring(1), '0'))
                         {
                             ErrRslt.Add(ErrorInMulti(i, j + 1));
                         }
@@ -903,7 +903,7 @@ namespace QuadeTec
                 {
                     if (NewMultiList[j] > 0)
                     {
-                        if (CountChar(m_CommonData.selectData_N[i].NewBitObject[j], '0') == CountChar(Common.D_N1_BIT_DEFAULT, '0'))
+                        if (CountChar(m_CommonData.selectData_N[i].NewBitObject[j].Substring(1), '0') == CountChar(Common.D_N1_BIT_DEFAULT.Substring(1), '0'))
                         {
                             ErrRslt.Add(ErrorInNewMulti(i, j + 1));
                         }

@@ -88,6 +88,7 @@ namespace QuadeTec
         private static T Row_Copy<T>(CommonData.SelectedData from, T to) where T : CommonData.SelectedData
         {
             to.strOutNo = from.strOutNo;
+            to.HowOUT = from.HowOUT;
             to.strEnable = from.strEnable;
             to.signalitem_1 = new CommonData.SignalItem { strCommand = from.signalitem_1.strCommand, strCommand_SiO = from.signalitem_1.strCommand_SiO };
             to.strCondition1_2 = from.strCondition1_2;
