@@ -508,12 +508,7 @@ namespace QuadeTec
             {
                 for (int idx = 0; idx < Common.D_N1_NUM; idx++)
                 {
-                    int cmpCmd1 = Convert.ToInt32(replaceCommand, 16);
-                    if (
-                        ((cmpCmd1 < 0x2001 || 0x2010 < cmpCmd1) && (cmpCmd1 < 0x2011 || 0x2050 < cmpCmd1) && cmpCmd1 != 0x1001 && cmpCmd1 != 0x1002)
-                        || idx == iMatchingID
-                        || idx == iMatchingID2
-                        )
+                    if ((iMatchingID < 0 || idx == iMatchingID) && (iMatchingID2 < 0 || idx == iMatchingID2))
                     {
                         for (int b = 0; b < Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM + 1; b++)
                         {
@@ -3210,13 +3205,10 @@ namespace QuadeTec
             {
                 for (int ID = 0; ID < Common.D_N1_NUM; ID++)
                 {
-                    if (signalItem.strCommand == "00000")
+                    string IDmatch = SelItemWindow_G.list_ID_Search(signalItem.strName_origin);
+                    if (IDmatch.Contains("ID") && ID + 1 != Convert.ToInt32(IDmatch.Replace("ID", "")))
                     {
-                        string IDmatch = SelItemWindow_G.list_ID_Search(signalItem.strName_origin);
-                        if (IDmatch.Contains("ID") && ID + 1 != Convert.ToInt32(IDmatch.Replace("ID", "")))
-                        {
-                            continue;
-                        }
+                        continue;
                     }
                     for (int b = 0; b < Common.D_N1_OUT_NUM + Common.D_N1_FLG_NUM + 1; b++)
                     {
