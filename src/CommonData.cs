@@ -17,8 +17,10 @@ namespace QuadeTec
         [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
+        // 値が変わった時だけ通知する（同じ値をもう一度入れても通知しない。読み直しは Refresh）
         protected void Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
+            if (EqualityComparer<T>.Default.Equals(field, value)) return;
             field = value;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
