@@ -25,7 +25,8 @@ namespace QuadeTec
  
             _UnderV400 = _UnderV400_;
 
-            m_MonitorData_G = new MonitorData_G();
+            if (m_MonitorData_G == null)
+                m_MonitorData_G = new MonitorData_G();
 
             //■上限8コントローラ
             for (int i = 0; i < Common.D_N1_NUM; i++)
