@@ -119,6 +119,25 @@ namespace QuadeTec
                             iPRG0 = OUT_table_N[U_PRG[aaa, 0] - 257];
                             U_Cond1_Method = Relay_OUT[nSlave];
                             break;
+                        // Selectors 31 to 34 read this slave's flag words SET_OUT2_N to SET_OUT5_N
+                        // (FLAG49-256) with bases 305, 369, 433 and 497, 64 apart. For example,
+                        // FLAG60 is code 316 under selector 31, so OUT_table_N[11] on SET_OUT2_N.
+                        case 31:
+                            iPRG0 = OUT_table_N[U_PRG[aaa, 0] - 305];
+                            U_Cond1_Method = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:
+                            iPRG0 = OUT_table_N[U_PRG[aaa, 0] - 369];
+                            U_Cond1_Method = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:
+                            iPRG0 = OUT_table_N[U_PRG[aaa, 0] - 433];
+                            U_Cond1_Method = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:
+                            iPRG0 = OUT_table_N[U_PRG[aaa, 0] - 497];
+                            U_Cond1_Method = SET_OUT5_N[nSlave];
+                            break;
                         // Selectors 9 and 49 read the two global flag words. These are not indexed
                         // by nSlave, so every slave tests the same bits. Their bases 1025 and 1089
                         // are 64 apart.
@@ -478,6 +497,23 @@ namespace QuadeTec
                             iPRG9 = OUT_table_N[U_PRG[aaa, 3] - 257];
                             U_Cond2_Method = Relay_OUT[nSlave];
                             break;
+                        // Selectors 31 to 34 read this slave's SET_OUT2_N to SET_OUT5_N (FLAG49-256).
+                        case 31:
+                            iPRG9 = OUT_table_N[U_PRG[aaa, 3] - 305];
+                            U_Cond2_Method = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:
+                            iPRG9 = OUT_table_N[U_PRG[aaa, 3] - 369];
+                            U_Cond2_Method = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:
+                            iPRG9 = OUT_table_N[U_PRG[aaa, 3] - 433];
+                            U_Cond2_Method = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:
+                            iPRG9 = OUT_table_N[U_PRG[aaa, 3] - 497];
+                            U_Cond2_Method = SET_OUT5_N[nSlave];
+                            break;
                         // The global flag words do not depend on nSlave. Code 1030 under selector
                         // 9 gives OUT_table_N[5] on Global_Flag.
                         case 9:
@@ -820,6 +856,23 @@ namespace QuadeTec
                             sPRG3 = OUT_table_N[U_PRG[aaa, 7] - 257];
                             U_Span1_Method = Relay_OUT[nSlave];
                             break;
+                        // Selectors 31 to 34 read this slave's SET_OUT2_N to SET_OUT5_N (FLAG49-256).
+                        case 31:
+                            sPRG3 = OUT_table_N[U_PRG[aaa, 7] - 305];
+                            U_Span1_Method = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:
+                            sPRG3 = OUT_table_N[U_PRG[aaa, 7] - 369];
+                            U_Span1_Method = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:
+                            sPRG3 = OUT_table_N[U_PRG[aaa, 7] - 433];
+                            U_Span1_Method = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:
+                            sPRG3 = OUT_table_N[U_PRG[aaa, 7] - 497];
+                            U_Span1_Method = SET_OUT5_N[nSlave];
+                            break;
                         // The global words are shared by all slaves, so a reset on them can clear
                         // outputs on every slave that tests the same position.
                         case 9:
@@ -1157,6 +1210,23 @@ namespace QuadeTec
                         case 6:
                             iPRG10 = OUT_table_N[U_PRG[aaa, 10] - 257];
                             U_Span2_Method = Relay_OUT[nSlave];
+                            break;
+                        // Selectors 31 to 34 read this slave's SET_OUT2_N to SET_OUT5_N (FLAG49-256).
+                        case 31:
+                            iPRG10 = OUT_table_N[U_PRG[aaa, 10] - 305];
+                            U_Span2_Method = SET_OUT2_N[nSlave];
+                            break;
+                        case 32:
+                            iPRG10 = OUT_table_N[U_PRG[aaa, 10] - 369];
+                            U_Span2_Method = SET_OUT3_N[nSlave];
+                            break;
+                        case 33:
+                            iPRG10 = OUT_table_N[U_PRG[aaa, 10] - 433];
+                            U_Span2_Method = SET_OUT4_N[nSlave];
+                            break;
+                        case 34:
+                            iPRG10 = OUT_table_N[U_PRG[aaa, 10] - 497];
+                            U_Span2_Method = SET_OUT5_N[nSlave];
                             break;
                         case 9:
                             iPRG10 = OUT_table_N[U_PRG[aaa, 10] - 1025];
@@ -1505,6 +1575,10 @@ namespace QuadeTec
                             case 17:
                             case 18:
                             case 19:
+                            case 31:
+                            case 32:
+                            case 33:
+                            case 34:
                             case 41:
                             case 42:
                             case 43:
@@ -1600,6 +1674,10 @@ namespace QuadeTec
                             case 17:
                             case 18:
                             case 19:
+                            case 31:
+                            case 32:
+                            case 33:
+                            case 34:
                             case 41:
                             case 42:
                             case 43:
@@ -1701,6 +1779,10 @@ namespace QuadeTec
                                 case 17:
                                 case 18:
                                 case 19:
+                                case 31:
+                                case 32:
+                                case 33:
+                                case 34:
                                 case 41:
                                 case 42:
                                 case 43:
@@ -1827,6 +1909,10 @@ namespace QuadeTec
                                 case 17:
                                 case 18:
                                 case 19:
+                                case 31:
+                                case 32:
+                                case 33:
+                                case 34:
                                 case 41:
                                 case 42:
                                 case 43:
@@ -1959,6 +2045,10 @@ namespace QuadeTec
                                 case 17:
                                 case 18:
                                 case 19:
+                                case 31:
+                                case 32:
+                                case 33:
+                                case 34:
                                 case 41:
                                 case 42:
                                 case 43:
@@ -2053,6 +2143,10 @@ namespace QuadeTec
                                 case 17:
                                 case 18:
                                 case 19:
+                                case 31:
+                                case 32:
+                                case 33:
+                                case 34:
                                 case 41:
                                 case 42:
                                 case 43:
@@ -2148,6 +2242,10 @@ namespace QuadeTec
                             case 17:
                             case 18:
                             case 19:
+                            case 31:
+                            case 32:
+                            case 33:
+                            case 34:
                             case 41:
                             case 42:
                             case 43:
@@ -2304,6 +2402,10 @@ namespace QuadeTec
                                 case 17:
                                 case 18:
                                 case 19:
+                                case 31:
+                                case 32:
+                                case 33:
+                                case 34:
                                 case 41:
                                 case 42:
                                 case 43:
@@ -2535,6 +2637,10 @@ namespace QuadeTec
                             case 17:
                             case 18:
                             case 19:
+                            case 31:
+                            case 32:
+                            case 33:
+                            case 34:
                             case 41:
                             case 42:
                             case 43:
@@ -2701,6 +2807,10 @@ namespace QuadeTec
                                 case 17:
                                 case 18:
                                 case 19:
+                                case 31:
+                                case 32:
+                                case 33:
+                                case 34:
                                 case 41:
                                 case 42:
                                 case 43:
