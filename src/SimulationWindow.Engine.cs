@@ -498,8 +498,6 @@ namespace QuadeTec
         private void CB_State()
         {
             Int32 i, i1;
-            ulong cond1;
-            ulong cond2;
             ulong addend_cond1;
             ulong addend_cond2;
 
@@ -514,39 +512,30 @@ namespace QuadeTec
                 Int32 async1 = 0;
                 for (i1 = 0; i1 < 16; i1++)
                 {
-                    cond1 = (ulong)(SET_IN[i1] & 0xFF);
-                    cond1 = cond1 << 8;
-                    cond1 = cond1 | (ulong)((SET_IN[i1] >> 8) & 0xFF);
-                    cond1 = cond1 << 8;
-                    cond1 = cond1 | (SET_OUT_N[i1] & 0xFF);
-                    cond1 = cond1 << 8;
-                    cond1 = cond1 | ((SET_OUT_N[i1] >> 8) & 0xFF);
-                    cond1 = cond1 << 32;
-                    cond1 = cond1 | (Relay_OUT[i1] & 0xFFFFFFFF);
-
-                    Cond1_Method = cond1;
-
-                    cond1 = (Relay_OUT[i1] >> 32);
-                    cond1 = cond1 & 0xFFFF;
-
-                    Cond2_Method = cond1;
-
-                    cond1 = CB_Flag[i, i1, 0];
-                    cond2 = CB_Flag[i, i1, 1];
+                    ulong[] w = ONOFF_Words(i1);
+                    ulong[] cond = new ulong[5];
+                    for (int k = 0; k < 5; k++) cond[k] = CB_Flag[i, i1, k];
 
                     if (i1 == 0)    // 0 は CalteVia の GFLAG（MULTISET_G の CB_G_FLAG）
                     {
-                        Cond1_Method = Global_Flag;
-                        Cond2_Method = Global_Flag2;
-                        cond1 = CB_G_FLAG[i, 0];
-                        cond2 = CB_G_FLAG[i, 1];
+                        w = new ulong[] { Global_Flag, Global_Flag2, 0, 0, 0 };
+                        cond = new ulong[] { CB_G_FLAG[i, 0], CB_G_FLAG[i, 1], 0, 0, 0 };
                     }
 
-                    if (cond1 != 0 || cond2 != 0)
+                    // 5 語（ONOFF_Words の並び）で、選んだ信号がすべて ON / どれか ON（on_*）、すべて OFF / どれか OFF（off_*）
+                    bool any = false, on_and = true, on_or = false, off_and = true, off_or = false;
+                    for (int k = 0; k < 5; k++)
+                    {
+                        any |= cond[k] != 0;
+                        ONOFF_Judge(w[k], cond[k], cond[k], ref on_and, ref on_or);
+                        ONOFF_Judge(w[k], cond[k], 0, ref off_and, ref off_or);
+                    }
+
+                    if (any)
                     {
                         if (CB_ANDOR[i] == 1)
                         {
-                            if (((Cond1_Method & cond1) == cond1) && ((Cond2_Method & cond2) == cond2))
+                            if (on_and)
                             {
                                 if (async1 == 1)
                                 {
@@ -565,7 +554,7 @@ namespace QuadeTec
                                 addend_cond1 &= ~((ulong)outtable);
                             }
 
-                            if (((Cond1_Method & cond1) == 0) && ((Cond2_Method & cond2) == 0))
+                            if (off_and)
                             {
                                 if (async1 == 1)
                                 {
@@ -587,12 +576,12 @@ namespace QuadeTec
                         }
                         else if (CB_ANDOR[i] == 2)
                         {
-                            if (((Cond1_Method & cond1) != 0) || ((Cond2_Method & cond2) != 0))
+                            if (on_or)
                             {
                                 addend_cond1 |= (ulong)outtable;
                             }
 
-                            if ((((Cond1_Method & cond1) != cond1) || ((Cond2_Method & cond2) != cond2)))
+                            if (off_or)
                             {
                                 addend_cond2 |= (ulong)outtable;
                             }
@@ -611,26 +600,10 @@ namespace QuadeTec
             charPRG_checkbox_ANDOR = ListcharPRG_checkbox_ANDOR[nSlave];
             charPRG_checkbox = ListcharPRG_checkbox[nSlave];
             
-            ulong cond1;
-            ulong cond2;
             ulong addend_cond1;
             ulong addend_cond2;
 
-            cond1 = (ulong)(SET_IN[nSlave] & 0xFF);
-            cond1 = cond1 << 8;
-            cond1 = cond1 | (ulong)((SET_IN[nSlave] >> 8) & 0xFF);
-            cond1 = cond1 << 8;
-            cond1 = cond1 | (ulong)(SET_OUT_N[nSlave] & 0xFF);
-            cond1 = cond1 << 8;
-            cond1 = cond1 | (ulong)((SET_OUT_N[nSlave] >> 8) & 0xFF);
-            cond1 = cond1 << 32;
-            cond1 = cond1 | (ulong)(Relay_OUT[nSlave] & 0xFFFFFFFF);
-
-            Cond1_Method_N = cond1;
-
-            cond1 = (Relay_OUT[nSlave] <<16) & 0xFFFF000000000000;
-
-            Cond2_Method_N = cond1;
+            ulong[] w = ONOFF_Words(nSlave);
 
             addend_cond1 = (ulong)Listtemp_SET_CHECKBOX_ON_N[nSlave];
             addend_cond2 = (ulong)Listtemp_SET_CHECKBOX_OFF_N[nSlave];
@@ -640,31 +613,38 @@ namespace QuadeTec
                 ulong outtable = OUT_table_N[aaa];
                 addend_cond1 &= ~(outtable);
                 addend_cond2 &= ~(outtable);
-                cond1 = (ulong)charPRG_checkbox[aaa, 0];
-                cond2 = (ulong)charPRG_checkbox[aaa, 1];
+                // 5 語（MULTISET_N の並び＝ONOFF_Words の並び）で CB_State と同じ判定
+                bool any = false, on_and = true, on_or = false, off_and = true, off_or = false;
+                for (int k = 0; k < 5; k++)
+                {
+                    ulong cond = (ulong)charPRG_checkbox[aaa, k];
+                    any |= cond != 0;
+                    ONOFF_Judge(w[k], cond, cond, ref on_and, ref on_or);
+                    ONOFF_Judge(w[k], cond, 0, ref off_and, ref off_or);
+                }
 
-                if (cond1 != 0 || cond2 != 0)
+                if (any)
                 {
                     if (charPRG_checkbox_ANDOR[aaa] == 1)
                     {
-                        if (((Cond1_Method_N & cond1) == cond1) && ((Cond2_Method_N & cond2) == cond2))
+                        if (on_and)
                         {
                             addend_cond1 |= (outtable);
                         }
 
-                        if (((Cond1_Method_N & cond1) == 0) && ((Cond2_Method_N & cond2) == 0))
+                        if (off_and)
                         {
                             addend_cond2 |= (outtable);
                         }
                     }
                     else if (charPRG_checkbox_ANDOR[aaa] == 2)
                     {
-                        if (((Cond1_Method_N & cond1) != 0) || ((Cond2_Method_N & cond2) != 0))
+                        if (on_or)
                         {
                             addend_cond1 |= (outtable);
                         }
 
-                        if ((((Cond1_Method_N & cond1) != cond1) || ((Cond2_Method_N & cond2) != cond2)))
+                        if (off_or)
                         {
                             addend_cond2 |= (outtable);
                         }
@@ -679,7 +659,7 @@ namespace QuadeTec
 
         #region 新複数選択
         /// <summary>
-        /// 子機 nSlave の信号を NEWMULTISET の 5 語（0:IN/OUT（上位 32 ビット）+FLAG1～32, 1:33～96, 2:97～160, 3:161～224, 4:225～256）にする
+        /// 子機 nSlave の信号を NEWMULTISET・MULTISET の 5 語（0:IN/OUT（上位 32 ビット）+FLAG1～32, 1:33～96, 2:97～160, 3:161～224, 4:225～256）にする
         /// </summary>
         private ulong[] ONOFF_Words(int nSlave)
         {
