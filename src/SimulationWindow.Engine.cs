@@ -503,6 +503,11 @@ namespace QuadeTec
 
             addend_cond1 = (ulong)temp_SET_CHECKBOX_ON;
             addend_cond2 = (ulong)temp_SET_CHECKBOX_OFF;
+
+            // 各ユニットの 5 語（ONOFF_Words の並び）は 1 回だけ作る。0 は CalteVia の GFLAG
+            ulong[][] words = new ulong[16][];
+            words[0] = new ulong[] { Global_Flag, Global_Flag2, 0, 0, 0 };
+            for (i1 = 1; i1 < 16; i1++) words[i1] = ONOFF_Words(i1);
             
             for (i = 0; i < 16; i++)
             {
@@ -512,13 +517,12 @@ namespace QuadeTec
                 Int32 async1 = 0;
                 for (i1 = 0; i1 < 16; i1++)
                 {
-                    ulong[] w = ONOFF_Words(i1);
+                    ulong[] w = words[i1];
                     ulong[] cond = new ulong[5];
                     for (int k = 0; k < 5; k++) cond[k] = CB_Flag[i, i1, k];
 
                     if (i1 == 0)    // 0 は CalteVia の GFLAG（MULTISET_G の CB_G_FLAG）
                     {
-                        w = new ulong[] { Global_Flag, Global_Flag2, 0, 0, 0 };
                         cond = new ulong[] { CB_G_FLAG[i, 0], CB_G_FLAG[i, 1], 0, 0, 0 };
                     }
 
