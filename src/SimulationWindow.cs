@@ -923,10 +923,6 @@ namespace QuadeTec
                                         U_PRG0_OFF_memo[caltevia_n] = 1;
                                         SET_OUT_N[caltevia_n] = SET_OUT_N[caltevia_n] & ListU_SET_OUT_PRG0[caltevia_n];
                                         ListSET_OUT_memo[caltevia_n][0] = ListSET_OUT_memo[caltevia_n][0] & ListU_SET_OUT_PRG0[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][1] = ListSET_OUT_memo[caltevia_n][1] & ListU_SET_OUT_PRG0[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][2] = ListSET_OUT_memo[caltevia_n][2] & ListU_SET_OUT_PRG0[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][3] = ListSET_OUT_memo[caltevia_n][3] & ListU_SET_OUT_PRG0[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][4] = ListSET_OUT_memo[caltevia_n][4] & ListU_SET_OUT_PRG0[caltevia_n];
                                         SET_OUTPUT[caltevia_n] = SET_OUT_N[caltevia_n] & 0xFF & (ListU_SET_OUT_PRG0[caltevia_n] & 0xFF);                  //出力直DO8bit
                                         SET_EX_OUT[caltevia_n] = ((SET_OUT_N[caltevia_n] >> 8) & 0xFF & ((ListU_SET_OUT_PRG0[caltevia_n] >> 8) & 0xFF)); //出力直DO
                                         for (aaa = 0; aaa < 16; aaa++)  /*ユンテン機能によって解除*/
@@ -965,10 +961,6 @@ namespace QuadeTec
                                         U_PRG1_OFF_memo[caltevia_n] = 1;
                                         SET_OUT_N[caltevia_n] = SET_OUT_N[caltevia_n] & ListU_SET_OUT_PRG1[caltevia_n];
                                         ListSET_OUT_memo[caltevia_n][0] = ListSET_OUT_memo[caltevia_n][0] & ListU_SET_OUT_PRG1[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][1] = ListSET_OUT_memo[caltevia_n][1] & ListU_SET_OUT_PRG1[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][2] = ListSET_OUT_memo[caltevia_n][2] & ListU_SET_OUT_PRG1[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][3] = ListSET_OUT_memo[caltevia_n][3] & ListU_SET_OUT_PRG1[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][4] = ListSET_OUT_memo[caltevia_n][4] & ListU_SET_OUT_PRG1[caltevia_n];
 
                                         Relay_OUT[caltevia_n] = ((SET_OUT_N[caltevia_n] >> 16) & 0xFFFFFFFFFFFF & ((ListU_SET_OUT_PRG1[caltevia_n] >> 16) & 0xFFFFFFFFFFFF));
                                         for (aaa = 16; aaa < 48; aaa++) /*ユンテン機能によって解除*/
@@ -1006,10 +998,6 @@ namespace QuadeTec
                                         U_PRG2_OFF_memo[caltevia_n] = 1;
                                         SET_OUT_N[caltevia_n] = SET_OUT_N[caltevia_n] & ListU_SET_OUT_PRG2[caltevia_n];
                                         ListSET_OUT_memo[caltevia_n][0] = ListSET_OUT_memo[caltevia_n][0] & ListU_SET_OUT_PRG2[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][1] = ListSET_OUT_memo[caltevia_n][1] & ListU_SET_OUT_PRG2[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][2] = ListSET_OUT_memo[caltevia_n][2] & ListU_SET_OUT_PRG2[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][3] = ListSET_OUT_memo[caltevia_n][3] & ListU_SET_OUT_PRG2[caltevia_n];
-                                        ListSET_OUT_memo[caltevia_n][4] = ListSET_OUT_memo[caltevia_n][4] & ListU_SET_OUT_PRG2[caltevia_n];
 
                                         Relay_OUT[caltevia_n] = ((SET_OUT_N[caltevia_n] >> 16) & 0xFFFFFFFFFFFF & (((ListU_SET_OUT_PRG2[caltevia_n] >> 16) & 0xFFFFFFFFFFFF)));
                                         for (aaa = 48; aaa < 64; aaa++) /*ユンテン機能によって解除*/
