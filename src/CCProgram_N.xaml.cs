@@ -1032,13 +1032,13 @@ namespace QuadeTec
                             break;
                         case "NEW_MULTI":
                             i = Convert.ToInt32(signalItem.strNo);
-                            multiData = CopyHelper.DeepCopy<CommonData.MultiData_N>(MainWindow.m_CommonData.selectData_N[ID].newMultiData[i - 1]);
-                            txt.Text = txt.Text + " 　MEMO：" + MainWindow.m_CommonData.signalNewMulti_N[ID][i - 1].strMemo;
+                            multiData = CopyHelper.DeepCopy<CommonData.MultiData_N>(MainWindow.m_CommonData.selectData_N[id].newMultiData[i - 1]);
+                            txt.Text = txt.Text + " 　MEMO：" + MainWindow.m_CommonData.signalNewMulti_N[id][i - 1].strMemo;
                             break;
                         case "OLD_MULTI":
                             i = Convert.ToInt32(signalItem.strNo);
-                            multiData = CopyHelper.DeepCopy<CommonData.MultiData_N>(MainWindow.m_CommonData.selectData_N[ID].oldMultiData[i - 1]);
-                            txt.Text = txt.Text + " 　MEMO：" + MainWindow.m_CommonData.signalOldMulti_N[ID][i - 1].strMemo;
+                            multiData = CopyHelper.DeepCopy<CommonData.MultiData_N>(MainWindow.m_CommonData.selectData_N[id].oldMultiData[i - 1]);
+                            txt.Text = txt.Text + " 　MEMO：" + MainWindow.m_CommonData.signalOldMulti_N[id][i - 1].strMemo;
                             break;
                         default:
                             return;
