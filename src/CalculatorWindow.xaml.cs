@@ -219,6 +219,7 @@ namespace QuadeTec
 						if(_nTypeNumber == (int)NumberType.Timer && 1 < nLength && txtCalculator.SelectionStart > n && txtCalculator.SelectedText.Length == 0)
 						{
 							e.Handled = true;
+							return;
 						}
 					}
 
