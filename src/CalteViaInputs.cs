@@ -108,6 +108,7 @@ namespace QuadeTec
             this.CalteViaInGroup.Width = (input.Width * 2) + 5;
             // Y軸の設定
             this.CalteViaInGroup.Height = (this.CalteViaInGroup.Controls.Count / 2) * input.Height + 5;
+            input.Dispose();
             //////// ラベルの場所        
             this.lbl.Location = new Point(26, 0);
             ////////　グループ場所
@@ -149,6 +150,7 @@ namespace QuadeTec
             CalteViaInput input = new CalteViaInput();
             this.CalteViaInGroup.Width = (this.CalteViaInGroup.Controls.Count / 2) * input.Width;
             this.CalteViaInGroup.Height = (input.Height * 2) + 5;
+            input.Dispose();
             //////// ラベルの場所        
             this.lbl.Location = new Point(0, (this.CalteViaInGroup.Height / 2) - 33);
             ////////　グループ場所
