@@ -12,6 +12,8 @@ namespace QuadeTec
         {
             base.OnRender(drawingContext);
             TextBox tb = this.Template.FindName("PART_EditableTextBox", this) as TextBox;
+            tb.TextChanged -= new TextChangedEventHandler(TextBox_TextChanged);
+            tb.LostFocus -= new System.Windows.RoutedEventHandler(TextBox_LostFocus);
             tb.TextChanged += new TextChangedEventHandler(TextBox_TextChanged);
             tb.LostFocus += new System.Windows.RoutedEventHandler(TextBox_LostFocus);
         }
@@ -28,8 +30,11 @@ namespace QuadeTec
                 }
                 else
                 {
-                    ComboBoxItem cb = (ComboBoxItem)this.SelectedItem;
-                    tb.Text = cb.Content.ToString();
+                    ComboBoxItem cb = this.SelectedItem as ComboBoxItem;
+                    if (cb != null && cb.Content != null)
+                    {
+                        tb.Text = cb.Content.ToString();
+                    }
                 }
             }
 
