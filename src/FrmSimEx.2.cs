@@ -74,6 +74,11 @@ namespace QuadeTec
 
         public void TPOpen(FrmSimMenu Nomitor)
         {
+            if (_frmIONInstanceTP != null)
+            {
+                _frmIONInstanceTP.Show(dockPanel1, DockState.Document);
+                return;
+            }
             _frmIONInstanceTP = new FrmIO_SimOne();
             _frmIONInstanceTP.FrmSimExIn = this;
             DisplayNum[17] = 1;
@@ -218,6 +223,7 @@ namespace QuadeTec
                     sw.Restart();
                 }
 
+                int nTimerFlag = Timer_Flag;
                 if (Timer_Flag == 1)
                 {
                     #region Gノードシミュレータ部分
@@ -529,7 +535,10 @@ namespace QuadeTec
                 }
                 #endregion
 
-                Timer_Flag = 0;
+                if (nTimerFlag == 1)
+                {
+                    Timer_Flag = 0;
+                }
             }
         }
 
