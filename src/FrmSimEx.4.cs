@@ -566,7 +566,7 @@ namespace QuadeTec
                                     }
                                     else if (U_PRG[aaa, 11] == (int)UTimerState.OFF)
                                     {
-                                        if ((SET_CHECKBOX_OFF & Calc4) == Calc4) { x = 1; }
+                                        if ((SET_CHECKBOX_OFF_N & Calc4) == Calc4) { x = 1; }
                                         else { x = 0; }
                                     }
                                     break;
@@ -642,7 +642,7 @@ namespace QuadeTec
                                 }
                                 else if (U_PRG[aaa, 11] == (int)UTimerState.OFF)
                                 {
-                                    if ((SET_CHECKBOX_OFF & Calc4) == Calc4) { x = 1; }
+                                    if ((SET_CHECKBOX_OFF_N & Calc4) == Calc4) { x = 1; }
                                 }
                                 break;
                         }
@@ -728,7 +728,7 @@ namespace QuadeTec
                                     }
                                     else if (U_PRG[aaa, 11] == (int)UTimerState.OFF)
                                     {
-                                        if ((SET_CHECKBOX_OFF & Calc4) == Calc4) { x = 1; }
+                                        if ((SET_CHECKBOX_OFF_N & Calc4) == Calc4) { x = 1; }
                                     }
                                     break;
                             }
