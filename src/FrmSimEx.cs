@@ -830,9 +830,9 @@ namespace QuadeTec
                                 BitListAll.Add(temp_BitListAll);
 
                                 string knj = "";
-                                if (Common.SelectDataAll_N[i].MemoObject.MemoBit[nBitNum] != "")
+                                if (Common.SelectDataAll_G.MemoObject.MemoBit[nBitNum] != "")
                                 {
-                                    knj = "[" + Common.SelectDataAll_N[i].MemoObject.MemoBit[nBitNum] + "]";
+                                    knj = "[" + Common.SelectDataAll_G.MemoObject.MemoBit[nBitNum] + "]";
                                 }
                                 nn = "          " + Common.g_SelectGengoData[38].ToString() + (nBitNum + 1).ToString("D2")+ knj;
                             }
@@ -850,9 +850,9 @@ namespace QuadeTec
                                 BitListAll.Add(temp_BitListAll);
 
                                 string knj = "";
-                                if (Common.SelectDataAll_N[i].MemoObject.MemoBit[nBitNum] != "")
+                                if (Common.SelectDataAll_G.MemoObject.MemoBit[nBitNum] != "")
                                 {
-                                    knj = "[" + Common.SelectDataAll_N[i].MemoObject.MemoBit[nBitNum] + "]";
+                                    knj = "[" + Common.SelectDataAll_G.MemoObject.MemoBit[nBitNum] + "]";
                                 }
                                 nn = "          " + Common.g_SelectGengoData[38].ToString() + (nBitNum + 1).ToString("D2")+ knj;
                             }
