@@ -120,6 +120,7 @@ namespace QuadeTec
             // 親監視ウィンドウセット
             _MonitorPaletteWin = _MonitorPaletteWin_;
             _Monitorwindow = _Monitorwindow_;
+            this._ID = _ID;
             this.Resources = _Monitorwindow_.Resources;
 
             string id = "CalteVia";
