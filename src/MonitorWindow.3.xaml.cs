@@ -620,7 +620,7 @@ namespace QuadeTec
                         {
                             for (int l = 0; l < 4; ++l)
                             {
-                                int.TryParse(ByteToPutNumber[k].ToString(), System.Globalization.NumberStyles.HexNumber, null, out Num);
+                                Num = ByteToPutNumber[k];
                                 if ((Convert.ToInt64(Num.ToString("X2"), 16) & (0x01L << l)) > 0)
                                 {
                                     //  Int64 (符号付き 64 ビット) <- String (16進数)
@@ -642,7 +642,7 @@ namespace QuadeTec
                         {
                             for (int l = 0; l < 4; ++l)
                             {
-                                int.TryParse(ByteToPutNumber2[k].ToString(), System.Globalization.NumberStyles.HexNumber, null, out Num);
+                                Num = ByteToPutNumber2[k];
                                 if ((Convert.ToInt64(Num.ToString("X2"), 16) & (0x01L << l)) > 0)
                                 {
                                     //  Int64 (符号付き 64 ビット) <- String (16進数)
