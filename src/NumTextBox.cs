@@ -53,7 +53,10 @@ namespace QuadeTec
 		public override void OnApplyTemplate()
 		{
 			base.OnApplyTemplate();
-			Value = 0;
+			if (PeriodPossibility)
+				this.Text = Value.ToString("F1");
+			else
+				this.Text = Value.ToString("F0");
 
 			this.KeyDown += numTextBox_KeyDown;
 			this.GotFocus += numTextBox_GotFocus;
