@@ -56,6 +56,12 @@ namespace QuadeTec
                 if (txt.Tag != null) {
 
                     string tag = txt.Tag.ToString();
+                    int tagNo;
+                    int inputNo;
+                    if (int.TryParse(tag, out tagNo) && 12 <= tagNo && tagNo <= 26 && !int.TryParse(txt.Text, out inputNo)) {
+                        txt.Text = str;                          //数値に変換できない場合は前回値をセット
+                        return;
+                    }
 
                     switch (tag) {
                         case "5":          //点灯時間1_1
