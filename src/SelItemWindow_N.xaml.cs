@@ -721,7 +721,7 @@ namespace QuadeTec
                     }
                     else if (e.Key == System.Windows.Input.Key.Down)
                     {
-                        if (sel.SelectedIndex >= 0 && sel.SelectedIndex < sel.Items.Count)
+                        if (sel.SelectedIndex >= 0 && sel.SelectedIndex < sel.Items.Count - 1)
                         {
                             sel.SelectedIndex += 1;
                         }
