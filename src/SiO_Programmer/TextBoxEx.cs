@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace SiO_Programmer
 {
@@ -39,16 +40,28 @@ namespace SiO_Programmer
 
             if (m.Msg == WM_PAINT)
             {
-                using (Graphics graphic = Graphics.FromHwnd(Handle))
+                IntPtr hdc = GetWindowDC(Handle);
+                try
                 {
-                    Rectangle rectangle = new Rectangle(0, 0, Width, Height);
-                    // Drawn straight onto the window after painting, so it covers the outermost
-                    // pixel of the control on every repaint.
-                    ControlPaint.DrawBorder(graphic, rectangle, _borderColor, _borderStyle);
+                    using (Graphics graphic = Graphics.FromHdc(hdc))
+                    {
+                        Rectangle rectangle = new Rectangle(0, 0, Width, Height);
+                        // Drawn straight onto the window after painting, so it covers the outermost
+                        // pixel of the control on every repaint.
+                        ControlPaint.DrawBorder(graphic, rectangle, _borderColor, _borderStyle);
+                    }
+                }
+                finally
+                {
+                    ReleaseDC(Handle, hdc);
                 }
             }
         }
         private const int WM_PAINT = 0x000F;
+        [DllImport("user32.dll")]
+        private static extern IntPtr GetWindowDC(IntPtr hWnd);
+        [DllImport("user32.dll")]
+        private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
         // =============================================================
         // プロパティ
         // -------------------------------------------------------------
