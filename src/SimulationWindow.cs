@@ -109,7 +109,7 @@ namespace QuadeTec
                         {
                             temp = temp_F / 10;
                         }
-                        m_SimulationData_G.FLAGSimulationIO[i].ONTimer = Math.Floor(temp) / 10;
+                        m_SimulationData_G.FLAGSimulationIO[i].ONTimer = Math.Ceiling(temp) / 10;
                     }
                     else
                     {
@@ -756,6 +756,7 @@ namespace QuadeTec
                     stopwatch.Restart();
                 }
 
+                int nTimerFlag = Timer_Flag;
                 if (Timer_Flag == 1)
                 {
                     CB_State();
@@ -1266,7 +1267,10 @@ namespace QuadeTec
                     /********************NEWデバッグ画面接点変更ここまで***********************/
                 }
 
-                Timer_Flag = 0;
+                if (nTimerFlag == 1)
+                {
+                    Timer_Flag = 0;
+                }
 
 
                 /**********G番出力代入**********/
@@ -1282,7 +1286,7 @@ namespace QuadeTec
 
                 /************** OUT **************/
                 string out_str, out_bit;
-                out_str = Convert.ToString(OUTPUT_Flag, 2).PadLeft(2, '0');//2進数-64BIT
+                out_str = Convert.ToString(OUTPUT_Flag, 2).PadLeft(Common.D_CalteVia_OUT_NUM, '0');//2進数-64BIT
                 out_str = out_str.PadLeft(1, '0');
                 int out_idx = 0;
                 for (int i = 0; i < out_str.Length; i++)
