@@ -27,6 +27,10 @@ namespace QuadeTec
 
         private void Counttxt_Click(object sender, EventArgs e)
         {
+            if (this.KeyPad != null)
+            {
+                this.KeyPad.Dispose();
+            }
             this.KeyPad = new ToolStripDropDown();
             this.KeyPad.Items.Clear();
             this.KeyPad.Margin = Padding.Empty;
@@ -61,6 +65,10 @@ namespace QuadeTec
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && (this.KeyPad != null))
+            {
+                this.KeyPad.Dispose();
             }
             base.Dispose(disposing);
         }
