@@ -58,6 +58,7 @@ namespace QuadeTec
             this.Width = (this.panel1.Controls.Count / Num) * Counter.Width;
             // Y軸の設定
             this.Height = Num * Counter.Height;
+            Counter.Dispose();
 
             int Column = 0;
             for (int i = 0; i < this.panel1.Controls.Count; i++)
@@ -88,6 +89,7 @@ namespace QuadeTec
             this.Width = Num * Counter.Width;
             // Y軸の設定
             this.Height = (this.panel1.Controls.Count / Num) * Counter.Height;
+            Counter.Dispose();
 
             int Column = 0;
             for (int i = 0; i < this.panel1.Controls.Count; i++)
