@@ -52,6 +52,8 @@ namespace QuadeTec
         private void TimerTxt_Click(object sender, EventArgs e)
         {
             Previous = TimerTxt.Text;
+            if (KeyPad != null)
+                KeyPad.Dispose();
             // A new drop-down is built on every click. It hosts FrmKeyPad as a non-top-level
             // child, with limits of 0 to 6000 and the decimal point allowed.
             KeyPad = new ToolStripDropDown();
@@ -83,9 +85,9 @@ namespace QuadeTec
             double buff=0;
             double value;
 
-            // A true result restores Previous; otherwise the parsed value is written back through
+            // A false result restores Previous; otherwise the parsed value is written back through
             // double.ToString.
-            if (Ex_France.TryParseFloat(str, out value))
+            if (!Ex_France.TryParseFloat(str, out value))
                 str = Previous;
             else
             {
