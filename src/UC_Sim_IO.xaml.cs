@@ -33,23 +33,26 @@ namespace QuadeTec
       {
          InitializeComponent();
 
-         // 초기화
-         if (IO_Type == Type.CalteVia_In)
+         Loaded += (s, e) =>
          {
-            IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_G.INSimulationIO[IO_Index].IO_State;
-         }
-         else if (IO_Type == Type.CalteVia_Ether)
-         {
-            IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_G.EtherSimulationIO[IO_Index].IO_State;
-         }
-         else if (IO_Type == Type.TP)
-         {
-            IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_G.TPSimulationIO[IO_Index].IO_State;
-         }
-         else if (IO_Type == Type.SiO_In)
-         {
-            IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_N[IO_ID].INSimulationIO[IO_Index].IO_State;
-         }
+            // 초기화
+            if (IO_Type == Type.CalteVia_In)
+            {
+               IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_G.INSimulationIO[IO_Index].IO_State;
+            }
+            else if (IO_Type == Type.CalteVia_Ether)
+            {
+               IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_G.EtherSimulationIO[IO_Index].IO_State;
+            }
+            else if (IO_Type == Type.TP)
+            {
+               IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_G.TPSimulationIO[IO_Index].IO_State;
+            }
+            else if (IO_Type == Type.SiO_In)
+            {
+               IO_ToggleSwich.DataContext = SimulationWindow.m_SimulationData_N[IO_ID].INSimulationIO[IO_Index].IO_State;
+            }
+         };
       }
 
       #region ### 메소드 ###
