@@ -280,6 +280,7 @@ namespace QuadeTec
                 {
                     //タイマー
                     checkValw -= 0.1;
+                    checkValw = Math.Round(checkValw, 1);
                 }
                 Change_Valu(checkValw.ToString());
             }
