@@ -424,6 +424,7 @@ namespace QuadeTec
                     // push.
                     if (Common.simMenu.ConnectController[ID_num + 1].Pro == 0)
                     {
+                        doublClick = false;
                         return;
                     }
                     // ここでset1をモニタデータに書き込む
@@ -434,8 +435,8 @@ namespace QuadeTec
                 {
                 }
                 // Clearing the flag lets the next press count as a single click again. The early
-                // return above for an unconnected controller skips this line, so in that case the
-                // flag stays set.
+                // return above for an unconnected controller clears the flag itself before
+                // returning.
                 doublClick = false;
             }
             else
