@@ -59,6 +59,13 @@ namespace QuadeTec
             if (tb.Tag != null)
             {
                 string idStr = tb.Tag.ToString();
+                int tagNo;
+                int inputNo;
+                if (int.TryParse(idStr, out tagNo) && 12 <= tagNo && tagNo <= 26 && !int.TryParse(tb.Text, out inputNo))
+                {
+                    tb.Text = str;//数値に変換できない場合は前回値をセット
+                    return;
+                }
                 switch (idStr)//制限かけるやつ
                 {
                     case "3"://ハードタイマー1(1,2)共通
