@@ -814,6 +814,7 @@ namespace QuadeTec
             CalteViaInput input1 = new CalteViaInput();
             this.EtherGroup.Width = (input1.Width * 2) + 5;
             this.EtherGroup.Height = ((this.EtherGroup.Controls.Count / 2) * input1.Height) + 5;
+            input1.Dispose();
             this.lbl.Location = new Point(0x1b, 0);
             this.EtherGroup.Location = new Point(6, 12);
             // The control is resized to end exactly at the group's right and bottom edges.
@@ -863,6 +864,7 @@ namespace QuadeTec
             CalteViaInput input1 = new CalteViaInput();
             this.EtherGroup.Width = (this.EtherGroup.Controls.Count / 2) * input1.Width;
             this.EtherGroup.Height = (2 * input1.Height) + 5;
+            input1.Dispose();
             this.lbl.Location = new Point(5, (this.EtherGroup.Height / 2) - 0x21);
             this.EtherGroup.Top = 0;
             this.EtherGroup.Left = this.lbl.Right + 5;

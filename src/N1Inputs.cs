@@ -110,6 +110,7 @@ namespace QuadeTec
             this.Width = (this.InputPanel.Controls.Count / Num) * Input.Width;
             // Y軸の設定
             this.Height = Num * Input.Height;
+            Input.Dispose();
 
             int Column = 0;
             for (int i = 0; i < this.InputPanel.Controls.Count; i++)
@@ -142,6 +143,7 @@ namespace QuadeTec
             this.Width = Num * Input.Width;
             // Y軸の設定
             this.Height = (this.InputPanel.Controls.Count / Num) * Input.Height;
+            Input.Dispose();
 
             int Column = 0;
             for (int i = 0; i < this.InputPanel.Controls.Count; i++)

@@ -95,6 +95,7 @@ namespace QuadeTec
             // size tpInputs1 has in TPSetting.
             this.Width = (panel1.Controls.Count / Coulm) * buff.Width;
             this.Height = Coulm * buff.Height;
+            buff.Dispose();
 
             int count = 0;
 
@@ -128,6 +129,7 @@ namespace QuadeTec
             // 92 high, with the two cells of each pair stacked in one column.
             this.Width = Coulm * buff.Width;
             this.Height = (panel1.Controls.Count / Coulm) * buff.Height;
+            buff.Dispose();
 
             int count = 0;
 

@@ -63,6 +63,7 @@ namespace QuadeTec
             // in TPSetting.
             this.Width = (panel1.Controls.Count / Coulm) * buff.Width;
             this.Height = Coulm * buff.Height;
+            buff.Dispose();
 
             int count = 0;
 
@@ -95,6 +96,7 @@ namespace QuadeTec
             // timer 4 below it at (91, 46).
             this.Width = Coulm * buff.Width;
             this.Height = (panel1.Controls.Count / Coulm) * buff.Height;
+            buff.Dispose();
 
             int count = 0;
 
