@@ -4,7 +4,7 @@ using System.Linq;
 namespace QuadeTec
 {
     /// <summary>
-    /// N シーケンス 1 スキャン（FrmSimEx.3.cs の PROGRAM_N を SimulationWindow の配列に合わせたもの：
+    /// N シーケンス 1 スキャン（FrmSimEx.ProgramN.cs の PROGRAM_N を SimulationWindow の配列に合わせたもの：
     /// 接点 aaa は ListSET_OUT_memo[nSlave][aaa / 64] の bit (aaa % 64)、T1/T2 は SET_TIMER1/2[nSlave]、
     /// 選択 30（新複数選択）は U_PROGRAM、31～34（FLAG49～256）は PROGRAM_G と同じ）
     /// </summary>
