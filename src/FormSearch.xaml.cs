@@ -2131,7 +2131,7 @@ namespace QuadeTec
             {
                 programData.OFF1 = 2;
                 errflg = true;
-                if (signalItem.strName_origin.Contains("T1") || signalItem.strName_origin.Contains("T2") && !signalItem.strName_origin.Contains("OUT"))
+                if ((signalItem.strName_origin.Contains("T1") || signalItem.strName_origin.Contains("T2")) && !signalItem.strName_origin.Contains("OUT"))
                 {
                     if (programData.strPeriod2 == "FE00" && signalItem.strName_origin.Contains("T1"))
                     {
@@ -2162,7 +2162,7 @@ namespace QuadeTec
                 
                 programData.OFF2 = 2;
                 errflg = true;
-                if (signalItem.strName_origin.Contains("T1") || signalItem.strName_origin.Contains("T2") && !signalItem.strName_origin.Contains("OUT"))
+                if ((signalItem.strName_origin.Contains("T1") || signalItem.strName_origin.Contains("T2")) && !signalItem.strName_origin.Contains("OUT"))
                 {
                     if (programData.strPeriod4 == "FE00" && signalItem.strName_origin.Contains("T1"))
                     {

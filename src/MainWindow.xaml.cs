@@ -413,7 +413,7 @@ namespace QuadeTec
                     }
 
                     //*****周期モードの確認*****//
-                    if (SelectSignal.signalitem_3.strCommand_SiO == 987907.ToString("X4"))
+                    if (SelectSignal.signalitem_3.strCommand_SiO == 211.ToString("X4"))
                     {
                         //微分モードは条件なし
                         if (SelectSignal.strPeriod2 != 65024.ToString("X4"))
@@ -453,7 +453,7 @@ namespace QuadeTec
                             ErrRslt.Add(ErrorIn(nSlave, all_num, 12));
                         }
                         //微分モードの確認
-                        else if (SelectSignal.signalitem_4.strCommand_SiO == 987907.ToString("X4"))
+                        else if (SelectSignal.signalitem_4.strCommand_SiO == 211.ToString("X4"))
                         {
                             //微分モードは条件なし
                             if (SelectSignal.strPeriod4 != 65024.ToString("X4"))
